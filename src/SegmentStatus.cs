@@ -1,0 +1,8 @@
+using UnityEngine;
+
+/// <summary>
+/// Type of ThrowFoodScript.flag; no value is read.
+/// </summary>
+public enum SegmentStatus {
+	None
+}
