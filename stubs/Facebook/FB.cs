@@ -22,7 +22,9 @@ namespace Facebook
 
 public class FBResult
 {
-	public string Text { get; internal set; }
+	public FBResult(string text) { Text = text; }
+
+	public string Text { get; private set; }
 	public Texture2D Texture { get; internal set; }
 }
 
@@ -62,7 +64,7 @@ public static class FB
 
 	static void Answer(FacebookDelegate callback, string text, Texture2D texture = null)
 	{
-		if (callback != null) Engine.Later(() => callback(new FBResult { Text = text, Texture = texture }));
+		if (callback != null) Engine.Later(() => callback(new FBResult(text) { Texture = texture }));
 	}
 
 	public static void Init(InitDelegate onInitComplete, HideUnityDelegate onHideUnity, string authResponse)

@@ -51,6 +51,9 @@ namespace UnityEngine
 		/// <summary>Runs an answer of an outside service at the start of the next frame.</summary>
 		public static void Later(Action answer) { later.Add(answer); }
 
+		/// <summary>Every object of the scene, prefabs included.</summary>
+		public static GameObject[] All() { return objects.ToArray(); }
+
 		/// <summary>Active objects in creation order.</summary>
 		public static IEnumerable<GameObject> Live()
 		{

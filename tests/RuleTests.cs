@@ -1,0 +1,148 @@
+using System.IO;
+using UnityEngine;
+using Xunit;
+
+/// <summary>The rules the jobs rest on, called on the scripts directly with no scene running.</summary>
+public class RuleTests
+{
+	public RuleTests()
+	{
+		Engine.Out = TextWriter.Null;
+		PlayerPrefs.values.Clear();
+	}
+
+	[Fact]
+	public void GravityOffsetFollowsTheScoreBands()
+	{
+		float[,] cases = { { 0, 1.6f }, { 99, 0.016f }, { 100, 0 }, { 499, -2.926f }, { 500, -2.2f }, { 999, -2.2f }, { 1000, -5.2f }, { 4999, -5.2f }, { 5000, -15.2f }, { 6000, -15.7f } };
+		for (int i = 0; i < cases.GetLength(0); i++)
+		{
+			PlayerScript.playerScore = (int)cases[i, 0];
+			Assert.Equal(cases[i, 1], ThrowFoodScript.SetGravity(), 2);
+		}
+	}
+
+	[Fact]
+	public void PoisonProbabilityRisesWithoutAJumpAtTwoMinutes()
+	{
+		ThrowFoodScript thrower = new ThrowFoodScript();
+		float[,] cases = { { 0, 0 }, { 120, 0.615f }, { 121, 0.615f }, { 5999, 2.0f } };
+		for (int i = 0; i < cases.GetLength(0); i++)
+		{
+			PlayerScript.sceneTime = cases[i, 0];
+			Assert.Equal(cases[i, 1], thrower.PoisonProbability(), 2);
+		}
+	}
+
+	static ResultScript Result(int score, int[] active)
+	{
+		PlayerScript.playerScore = score;
+		PlayerScript.coins = 0;
+		PlayerScript.bonusSameFood = PlayerScript.bonusCriticalFood = PlayerScript.bonusSpecialMode = PlayerScript.bonusNoFoodLeft = 0;
+		FBModules.isFBScoreUpdated = false;
+		ResultScript.activeObj = active;
+		return new ResultScript();
+	}
+
+	[Fact]
+	public void BonusesAddUpToTheFinalScoreAndRaiseTheHighScore()
+	{
+		ResultScript result = Result(100, new[] { 0, 1, 2 });
+		PlayerScript.coins = 5;
+		PlayerScript.bonusSameFood = 4;
+		PlayerScript.bonusCriticalFood = 3;
+		PlayerScript.bonusSpecialMode = 2;
+		PlayerScript.bonusNoFoodLeft = 173;
+		result.BonusProcess();
+		Assert.Equal(210, PlayerScript.playerScore);
+		Assert.Equal(new[] { 30, 15, 0, 60, 0, 5 }, new[] { result.bonus1score, result.bonus2score, result.bonus3score, result.bonus4score, result.bonus5score, result.bonus6score });
+		Assert.Equal(100, result.prevscore);
+		Assert.Equal(210, PlayerPrefs.GetInt("highscore"));
+	}
+
+	[Fact]
+	public void SmallCountsPayNothingAndALowerScoreKeepsTheHighScore()
+	{
+		PlayerPrefs.SetInt("highscore", 500);
+		ResultScript result = Result(100, new[] { 0, 1, 2 });
+		PlayerScript.bonusCriticalFood = 2;
+		PlayerScript.bonusNoFoodLeft = 50;
+		result.BonusProcess();
+		Assert.Equal(100, PlayerScript.playerScore);
+		Assert.Equal(0, result.bonus2score + result.bonus4score);
+		Assert.Equal(500, PlayerPrefs.GetInt("highscore"));
+	}
+
+	[Fact]
+	public void LevelEighteenDoublesTheScore()
+	{
+		ResultScript result = Result(100, new[] { 51, 52, 53 });
+		result.BonusProcess();
+		Assert.Equal(200, PlayerScript.playerScore);
+		Assert.Equal(100, result.bonus5score);
+	}
+
+	[Fact]
+	public void AHigherFacebookScoreBecomesTheHighScore()
+	{
+		ResultScript result = Result(100, new[] { 0, 1, 2 });
+		FBModules.isFBScoreUpdated = true;
+		FBModules.fbScore = 1000;
+		result.BonusProcess();
+		Assert.Equal(1000, PlayerPrefs.GetInt("highscore"));
+	}
+
+	[Fact]
+	public void ObjectivesReadTheirOwnCountersAgainstTheirLimits()
+	{
+		ResultScript.Objectives = new UnityScript.Lang.Array();
+		ResultScript.ObjectiveLimit = new UnityScript.Lang.Array();
+		ResultScript result = new ResultScript();
+		result.ObjectiveInitializer();
+		PlayerPrefs.SetInt("PlayerScore", 650);
+		Assert.Equal(65, result.ObjectivePercent(2));
+		Assert.False(result.isObjectiveComplete(2));
+		PlayerPrefs.SetInt("PlayerScore", 1500);
+		Assert.Equal(100, result.ObjectivePercent(2));
+		Assert.True(result.isObjectiveComplete(2));
+		PlayerPrefs.SetFloat("GameTime", 900);
+		Assert.Equal(50, result.ObjectivePercent(9));
+		PlayerScript.achievementScore = 99;
+		Assert.False(result.isObjectiveComplete(0));
+		Assert.Equal(0, result.ObjectivePercent(0));
+		PlayerScript.achievementScore = 100;
+		Assert.True(result.isObjectiveComplete(0));
+		PlayerScript.achievementgameTime = 60;
+		Assert.True(result.isObjectiveComplete(1));
+		Assert.False(result.isObjectiveComplete(ResultScript.Objectives.length - 1));
+	}
+
+	[Fact]
+	public void GiftRequestsAreSortedByTheirDataTag()
+	{
+		FBModules.LifeRequestsCallback(new FBResult("{\"data\":[" +
+			"{\"id\":\"r1\",\"data\":\"life\",\"from\":{\"id\":\"f1\",\"name\":\"Ann\"}}," +
+			"{\"id\":\"r2\",\"data\":\"asklife\",\"from\":{\"id\":\"f2\",\"name\":\"Ben\"}}," +
+			"{\"id\":\"r3\",\"data\":\"other\",\"from\":{\"id\":\"f3\",\"name\":\"Cat\"}}," +
+			"{\"id\":\"r4\",\"data\":\"life\",\"from\":{\"id\":\"f4\",\"name\":\"Dan\"}}]}"));
+		Assert.Equal(4, FBModules.numberOfGifts);
+		Assert.Equal(new[] { "Ann", "Dan" }, FBModules.lifeFriends);
+		Assert.Equal(new[] { "r1", "r4" }, FBModules.lifeRequestsID);
+		Assert.Equal(new[] { "f2" }, FBModules.askLifeFriendsIDString);
+		Assert.True(FBModules.isGiftsLoaded);
+
+		FBModules.LifeRequestsCallback(new FBResult("{\"data\":[]}"));
+		Assert.Equal(0, FBModules.numberOfLife + FBModules.numberOfAskLife + FBModules.numberOfGifts);
+		Assert.Empty(FBModules.lifeFriends);
+	}
+
+	[Fact]
+	public void TheFacebookScoreIsReadOrZero()
+	{
+		FBModules.ReadFBScoreCallback(new FBResult("{\"data\":[{\"user\":{\"id\":\"u\"},\"score\":1234}]}"));
+		Assert.Equal(1234, FBModules.fbScore);
+		Assert.True(FBModules.isFBScoreUpdated);
+		FBModules.ReadFBScoreCallback(new FBResult("{\"data\":[]}"));
+		Assert.Equal(0, FBModules.fbScore);
+	}
+}
