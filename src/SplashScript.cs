@@ -28,12 +28,6 @@ public class SplashScript : MonoBehaviour
 
     {
 
-        // Checked only once, at start: Level1 loads only if the game has already run more than
-        // four seconds.
-        if (!(Time.time <= 4))
-
-            Application.LoadLevel("Level1");
-
     }
 
 
@@ -44,11 +38,16 @@ public class SplashScript : MonoBehaviour
 
     {
 
+        // Checked every frame: Level1 loads once the game has run more than four seconds.
+        if (!(Time.time <= 4))
+
+            Application.LoadLevel("Level1");
+
     }
 
 
 
-    public virtual void OnGui()
+    public virtual void OnGUI()
 
     {
 
