@@ -6,7 +6,7 @@ using com.soomla.unity;
 using com.soomla.unity.example;
 using UnityEngine;
 
-static class Scenes
+public static class Scenes
 {
 	public static void Build(string name)
 	{

@@ -1,4 +1,5 @@
 using System.IO;
+using System.Linq;
 using UnityEngine;
 using Xunit;
 
@@ -20,6 +21,41 @@ public class RuleTests
 			PlayerScript.playerScore = (int)cases[i, 0];
 			Assert.Equal(cases[i, 1], ThrowFoodScript.SetGravity(), 2);
 		}
+	}
+
+	[Fact]
+	public void SegmentsArePlannedBySegmentNumber()
+	{
+		ThrowFoodScript thrower = new ThrowFoodScript();
+		thrower.CurrentPowerSeg = thrower.CurrentSpecialSeg = 1000;
+		PlayerScript.powerUnlocked = true;
+		Action[] Plan(int after)
+		{
+			thrower.segment.Clear();
+			thrower.PosionProblist.Clear();
+			thrower.segmentNumber = after;
+			thrower.DecideNextSegment();
+			return Enumerable.Range(0, thrower.segment.length).Select(i => (Action)thrower.segment[i]).ToArray();
+		}
+		for (int n = 0; n < 30; n++)
+		{
+			Assert.All(Plan(-4), a => Assert.Equal(Action.single_food, a));
+			Assert.All(Plan(0), a => Assert.Contains(a, new[] { Action.single_food, Action.double_food }));
+			Assert.All(Plan(5), a => Assert.Contains(a, new[] { Action.multiple_food, Action.continous_food }));
+			Action[] late = Plan(12);
+			Assert.InRange(late.Length, 2, 3);
+			Assert.All(late, a => Assert.Contains(a, new[] { Action.double_poison, Action.multiple_poison, Action.single_poison, Action.continous_food }));
+			Assert.Equal(late.Count(a => a == Action.double_poison || a == Action.multiple_poison), thrower.PosionProblist.length);
+		}
+		thrower.PowerArray.Add(99);
+		thrower.CurrentPowerSeg = 7;
+		Assert.Equal(Action.power_food, Plan(6)[0]);
+		Assert.Equal(99, thrower.CurrentPowerSeg);
+		thrower.SpecialArray.Add(98);
+		thrower.CurrentSpecialSeg = 8;
+		Action[] special = Plan(7);
+		Assert.Equal(Action.special_food, special[0]);
+		Assert.InRange(special.Length, 3, 4);
 	}
 
 	[Fact]
