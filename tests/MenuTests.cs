@@ -1,16 +1,8 @@
-using System.IO;
 using Xunit;
 
 /// <summary>The main menu's pages, the splash and the plain start menu.</summary>
 public class MenuTests
 {
-	static string Prefs(string json)
-	{
-		string data = Play.DataFolder();
-		File.WriteAllText(Path.Combine(data, "prefs.json"), json);
-		return data;
-	}
-
 	[Fact]
 	public void MainPageTogglesSettingsAndOpensAndClosesTheQuitBox()
 	{
@@ -30,17 +22,17 @@ public class MenuTests
 	public void TheRatingPromptAfterAWeekAnswersItsThreeButtons()
 	{
 		string week = "{\"RatePromptAllowed\":1,\"lastRatepromptTime\":1000.5}";
-		string rate = Play.Run("frames 20;screen;click 614 347;frames 5;prefs", "--data", Prefs(week));
+		string rate = Play.Run("frames 20;screen;click 614 347;frames 5;prefs", "--data", Play.DataFolder(week));
 		Assert.Contains("Texture \"ratingBG\"", rate);
 		Assert.Contains("open url: market://", rate);
 		Assert.Contains("RatePromptAllowed = 2", Play.After(rate, "prefs"));
-		string later = Play.Run("frames 20;click 614 447;frames 5;prefs", "--data", Prefs(week));
+		string later = Play.Run("frames 20;click 614 447;frames 5;prefs", "--data", Play.DataFolder(week));
 		Assert.DoesNotContain("lastRatepromptTime = 1000.5", Play.After(later, "prefs"));
 		Assert.Contains("RatePromptAllowed = 1", Play.After(later, "prefs"));
-		string never = Play.Run("frames 20;click 614 547;frames 5;prefs", "--data", Prefs(week));
+		string never = Play.Run("frames 20;click 614 547;frames 5;prefs", "--data", Play.DataFolder(week));
 		Assert.DoesNotContain("open url", never);
 		Assert.Contains("RatePromptAllowed = 2", Play.After(never, "prefs"));
-		Assert.DoesNotContain("ratingBG", Play.Run("frames 20;screen", "--data", Prefs("{\"RatePromptAllowed\":2,\"lastRatepromptTime\":1000.5}")));
+		Assert.DoesNotContain("ratingBG", Play.Run("frames 20;screen", "--data", Play.DataFolder("{\"RatePromptAllowed\":2,\"lastRatepromptTime\":1000.5}")));
 	}
 
 	[Fact]
@@ -49,7 +41,7 @@ public class MenuTests
 		string output = Play.Run("frames 20;press hubButtonTexture;frames 30;press objectivesTexture;frames 20;screen;press compObjTexture;frames 5;screen;" +
 			"press backButtonTexture;frames 20;press helpTexture;frames 20;press tutorialPlateTexture;frames 5;prefs;press backButtonTexture;frames 20;" +
 			"press leaderboardTexture;frames 20;screen;press backButtonTexture;frames 20;press creditsTexture;frames 20;screen;press backButtonTexture;frames 20;" +
-			"press backButtonTexture;frames 20;screen", "--data", Prefs("{\"ActiveObjectives1\":0,\"ActiveObjectives2\":3,\"ActiveObjectives3\":2,\"tutorial\":1}"));
+			"press backButtonTexture;frames 20;screen", "--data", Play.DataFolder("{\"ActiveObjectives1\":0,\"ActiveObjectives2\":3,\"ActiveObjectives3\":2,\"tutorial\":1}"));
 		string objectives = output.Substring(output.IndexOf("> screen"), output.IndexOf("> press compObjTexture") - output.IndexOf("> screen"));
 		foreach (string shown in new[] { "Label \"Level 1\"", "Label \"Tin Scorer\"", "Label \"Reach Combo Level 3\"", "Label \"1K Club\"", "Texture \"challengeBarTexture2\"" })
 			Assert.Contains(shown, objectives);
@@ -67,7 +59,7 @@ public class MenuTests
 	{
 		string output = Play.Run("frames 20;press playButtonTexture;frames 20;press spinTextureNormal;frames 510;screen;press Upgrade;frames 5;press spinAgainNormal;frames 510;" +
 			"press Upgrade;frames 5;press Upgrade;frames 5;press Upgrade;frames 5;screen;press noTextureNormal;frames 5;press Upgrade;frames 5;click 405 500;frames 5;screen;" +
-			"press closeButtonTextureNormal;frames 5;press playButtonNormal;frames 10;screen", "--seed", "1", "--data", Play.DataFolder("{\"currency_coin\":300}"));
+			"press closeButtonTextureNormal;frames 5;press playButtonNormal;frames 10;screen", "--seed", "1", "--data", Play.DataFolder(null, "{\"currency_coin\":300}"));
 		string spun = Play.After(output.Substring(0, output.IndexOf("> press Upgrade")), "frames 510");
 		Assert.Equal(3, spun.Split(" mode up to ").Length - 1);
 		Assert.Contains("Label \"200\"", spun);

@@ -26,14 +26,17 @@ static class Play
 		}
 	}
 
-	/// <summary>A fresh data folder, optionally with store balances in it.</summary>
-	public static string DataFolder(string storeJson = null)
+	/// <summary>A fresh data folder, optionally with saved settings and store balances in it.</summary>
+	public static string DataFolder(string prefsJson = null, string storeJson = null)
 	{
 		string dir = Path.Combine(Path.GetTempPath(), "play-" + Guid.NewGuid().ToString("N"));
 		Directory.CreateDirectory(dir);
+		if (prefsJson != null) File.WriteAllText(Path.Combine(dir, "prefs.json"), prefsJson);
 		if (storeJson != null) File.WriteAllText(Path.Combine(dir, "store.json"), storeJson);
 		return dir;
 	}
+
+	public const string TutorialSeen = "{\"tutorial\":1}";
 
 	/// <summary>The part of the output after the last line that echoes the command.</summary>
 	public static string After(string output, string command)

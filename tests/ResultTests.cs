@@ -1,23 +1,15 @@
-using System.IO;
 using System.Linq;
 using Xunit;
 
 /// <summary>The end of a run: the result screen, what it saves, and its buttons.</summary>
 public class ResultTests
 {
-	static string TutorialSeen(string storeJson = null)
-	{
-		string data = Play.DataFolder(storeJson);
-		File.WriteAllText(Path.Combine(data, "prefs.json"), "{\"tutorial\":1}");
-		return data;
-	}
-
 	[Fact]
 	public void ARunThatEndsShowsTheResultAndSavesItsProgress()
 	{
 		string saves = string.Concat(Enumerable.Repeat("frames 50;press saveMeBGTexture;", 60));
 		string output = Play.Run(Play.ToPlay + saves + "press noTextureNormal;frames 400;screen;prefs;frames 400;screen",
-			"--seed", "3", "--data", TutorialSeen("{\"currency_potion\":100}"));
+			"--seed", "3", "--data", Play.DataFolder(Play.TutorialSeen, "{\"currency_potion\":100}"));
 		string counting = Play.After(output.Substring(0, output.IndexOf("> prefs")), "screen");
 		foreach (string shown in new[] { "Button \"scorePlateTexture\"", "Label \"Tin Scorer\"", "Label \"Survive for 1 minute\"", "Texture \"challengeBarTexture2\"", "Label \"Level 1\"", "Label \"Coins Earned                     15\"", "Box \"currencyPanel\"" })
 			Assert.Contains(shown, counting);
@@ -38,7 +30,7 @@ public class ResultTests
 	public void TwitterOpensItsAddressFacebookNeedsASignInAndExitGoesToTheMenu()
 	{
 		string output = Play.Run(Play.ToPlay + "frames 1000;press facebookButtonTexture;frames 3;press twitterButtonTexture;frames 3;press exitButtonTexture;frames 30;screen",
-			"--seed", "3", "--data", TutorialSeen());
+			"--seed", "3", "--data", Play.DataFolder(Play.TutorialSeen));
 		Assert.Contains("open url: http://twitter.com/examplegames", output);
 		Assert.DoesNotContain("photo posted", output);
 		Assert.Contains("Button \"playButtonTexture\" (350, 220, 349, 291)", Play.After(output, "screen"));
@@ -48,7 +40,7 @@ public class ResultTests
 	public void SignedInFacebookSharesAScreenshotAndRetryGoesToTheSlotPage()
 	{
 		string output = Play.Run("frames 20;press fbLoginButton;frames 30;" + Play.ToPlay + "frames 1000;press facebookButtonTexture;frames 3;press retryButtonTexture;frames 40;screen",
-			"--seed", "3", "--data", TutorialSeen());
+			"--seed", "3", "--data", Play.DataFolder(Play.TutorialSeen));
 		Assert.Contains("facebook: photo posted to /user/photos", output);
 		string slot = Play.After(output, "screen");
 		Assert.Contains("Button \"skipTextureNormal\"", slot);

@@ -11,13 +11,6 @@ public class ServiceTests
 {
 	static readonly string Graph = Path.Combine(AppContext.BaseDirectory, "graph.json");
 
-	static string TutorialSeen(string storeJson = null)
-	{
-		string data = Play.DataFolder(storeJson);
-		File.WriteAllText(Path.Combine(data, "prefs.json"), "{\"tutorial\":1}");
-		return data;
-	}
-
 	[Fact]
 	public void TheLoginButtonSignsInAndTheGiftCountShows()
 	{
@@ -72,7 +65,7 @@ public class ServiceTests
 	{
 		string saves = string.Concat(Enumerable.Repeat("frames 50;press saveMeBGTexture;", 60));
 		string output = Play.Run("frames 20;press fbLoginButton;frames 30;" + Play.ToPlay + saves + "press noTextureNormal;frames 1500;prefs",
-			"--seed", "3", "--facebook", Graph, "--data", TutorialSeen("{\"currency_potion\":100}"));
+			"--seed", "3", "--facebook", Graph, "--data", Play.DataFolder(Play.TutorialSeen, "{\"currency_potion\":100}"));
 		Assert.Contains("facebook: score 36 posted", output);
 		Assert.Contains("facebook: achievement http://game-site.example/achievements/2.html posted", output);
 		Assert.Contains("parse: saved email=sam@example.com, facebook_id=10, facebook_username=samplayer, gender=female, locale=en_US, real_name=Sam Player, score=36", output);
@@ -84,7 +77,7 @@ public class ServiceTests
 	{
 		string graph = Path.Combine(Play.DataFolder(), "graph.json");
 		File.WriteAllText(graph, File.ReadAllText(Graph).Replace("\"score\": 5 ", "\"score\": 500 "));
-		string output = Play.Run("frames 20;press fbLoginButton;frames 30;" + Play.ToPlay + "frames 1000;prefs", "--seed", "3", "--facebook", graph, "--data", TutorialSeen());
+		string output = Play.Run("frames 20;press fbLoginButton;frames 30;" + Play.ToPlay + "frames 1000;prefs", "--seed", "3", "--facebook", graph, "--data", Play.DataFolder(Play.TutorialSeen));
 		Assert.Contains("highscore = 500", Play.After(output, "prefs"));
 		Assert.DoesNotContain("posted", output);
 	}

@@ -1,4 +1,3 @@
-using System.IO;
 using Xunit;
 
 /// <summary>The start program's jobs: the menu, starting play, quitting.</summary>
@@ -24,8 +23,7 @@ public class StartTests
 	[Fact]
 	public void PlayThrowsFoodThatIsEatenOrMissed()
 	{
-		string data = Play.DataFolder();
-		File.WriteAllText(Path.Combine(data, "prefs.json"), "{\"tutorial\":1}");
+		string data = Play.DataFolder(Play.TutorialSeen);
 		string output = Play.Run(Play.ToPlay + "frames 5;screen;frames 150;objects;frames 10;objects;frames 340;screen", "--seed", "3", "--data", data);
 		string hud = Play.After(output.Substring(0, output.IndexOf("> frames 150")), "screen");
 		Assert.Contains("Label \"0\"", hud);
