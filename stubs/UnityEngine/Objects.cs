@@ -84,7 +84,7 @@ namespace UnityEngine
 		public Rigidbody rigidbody { get { return (Rigidbody)GetComponent(typeof(Rigidbody)); } }
 		public AudioSource audio { get { return (AudioSource)GetComponent(typeof(AudioSource)); } }
 		public Renderer renderer { get { return (Renderer)GetComponent(typeof(Renderer)); } }
-		public bool activeInHierarchy { get { return activeSelf && !destroyPending && (transform.parent == null || transform.parent.gameObject.activeInHierarchy); } }
+		public bool activeInHierarchy { get { return activeSelf && (transform.parent == null || transform.parent.gameObject.activeInHierarchy); } }
 
 		public T AddComponent<T>() where T : Component, new()
 		{
