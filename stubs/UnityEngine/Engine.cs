@@ -45,7 +45,6 @@ namespace UnityEngine
 		public static List<GuiElement> LastGui { get; private set; } = new List<GuiElement>();
 
 		public static void Seed(int seed) { Random.generator = new System.Random(seed); }
-		public static void SetScreen(int width, int height) { Screen.width = width; Screen.height = height; }
 		public static void Print(string line) { Out.WriteLine(line); }
 
 		/// <summary>Runs an answer of an outside service at the start of the next frame.</summary>
@@ -120,7 +119,7 @@ namespace UnityEngine
 			go.destroyed = true;
 			foreach (Component c in go.components) c.destroyed = true;
 			objects.Remove(go);
-			routines.RemoveAll(r => r.owner.gameObject == go);
+			routines.RemoveAll(r => ReferenceEquals(r.owner.gameObject, go));
 			if (go.transform.parent != null) go.transform.parent.children.Remove(go.transform);
 		}
 
@@ -389,8 +388,8 @@ namespace UnityEngine
 
 	public static class Screen
 	{
-		public static int width { get; internal set; } = 1280;
-		public static int height { get; internal set; } = 768;
+		public static int width { get; } = 1280;
+		public static int height { get; } = 768;
 	}
 
 	public enum KeyCode { None, Escape, Home, Menu }
