@@ -609,7 +609,9 @@ public class FBModules : MonoBehaviour
 	
 	public static void  LeaderboardLoginCallback(FBResult response) {
 		Debug.Log(response.Text);
+		GetGiftRequests();
 		GetFriendsScores();
+		ReadFBScore();
 	}
 	
 	public static void  LoginFromGifts() {
@@ -619,5 +621,7 @@ public class FBModules : MonoBehaviour
 	public static void  GiftsLoginCallback(FBResult response) {
 		Debug.Log(response.Text);
 		GetGiftRequests();
+		GetFriendsScores();
+		ReadFBScore();
 	}
 }

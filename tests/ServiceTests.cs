@@ -61,6 +61,16 @@ public class ServiceTests
 	}
 
 	[Fact]
+	public void SigningInFromTheGiftScreenAlsoLoadsTheLeaderboardAndTheScoreToBeat()
+	{
+		string output = Play.Run("frames 20;press giftScreenButton;frames 20;press fbLoginButton;frames 10;press closeButtonTextureNormal;frames 30;press hubButtonTexture;frames 30;" +
+			"press leaderboardTexture;frames 20;screen;press backButtonTexture;frames 30;press backButtonTexture;frames 30;" + Play.ToPlay + "frames 1500",
+			"--seed", "3", "--facebook", Graph, "--data", Play.DataFolder(Play.TutorialSeen));
+		Assert.Contains("Label \"Ann\"", Play.After(output, "screen"));
+		Assert.Matches("facebook: score [0-9]+ posted", output);
+	}
+
+	[Fact]
 	public void AFinishedRunPostsItsScoreAndAchievementAndStoresTheProfile()
 	{
 		string saves = string.Concat(Enumerable.Repeat("frames 50;press saveMeBGTexture;", 60));
