@@ -129,6 +129,7 @@ public static class Scenes
 		{
 			GameObject food = Body(foods[i], "Food", 0.5f);
 			FoodScript script = food.AddComponent<FoodScript>();
+			script.food.type = i;
 			script.pointPrefab = playerScript.pointPrefab;
 			script.SplashPrefabL = splashLeft.transform;
 			script.SplashPrefabR = splashRight.transform;

@@ -117,6 +117,27 @@ public class PlayRules
 	}
 
 	[Fact]
+	public void OnlyAVolleyOfOneKindOfFoodPaysTheSameFoodBonus()
+	{
+		Level.Play();
+		void Volley(params Rigidbody[] prefabs)
+		{
+			foreach (Rigidbody prefab in prefabs)
+			{
+				Level.Spawn<FoodScript>(prefab, Level.Player.transform.position);
+				Level.Frames(1);
+			}
+			Level.Frames(20);
+		}
+		ThrowFoodScript t = Level.Thrower;
+		Volley(t.pizzaPrefab, t.donutPrefab, t.subPrefab);
+		Assert.Equal(0, PlayerScript.bonusSameFood);
+		Volley(t.burgerPrefab, t.burgerPrefab, t.burgerPrefab);
+		Assert.Equal(1, PlayerScript.bonusSameFood);
+		Assert.Equal(1, PlayerScript.achievementBurgerCombos);
+	}
+
+	[Fact]
 	public void FoodFallingOntoTheFloorIsMissedOutsideTheMojoModesAndThreeBringTheSaveMeOffer()
 	{
 		Level.Play();
