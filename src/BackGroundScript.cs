@@ -63,7 +63,7 @@ public class BackGroundScript : MonoBehaviour
 				UnityEngine.Object.Destroy(array2[num3]);
 				num3++;
 			}
-			if (bgSprite.color.a == 0)
+			if (bgSprite.color.a <= 0)
 			{
 				UnityEngine.Object.Destroy(gameObject);
 			}

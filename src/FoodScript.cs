@@ -180,7 +180,7 @@ public class FoodScript : MonoBehaviour {
             if(critical)
             {
                 PointsScript.pointTime = Time.time;
-                PointsScript.popMsg = "Critical!\n+10";
+                PointsScript.popMsg = "Critical!\n+" + (10*(food.foodType == Action.twoX ? 2 : food.foodType == Action.threeX ? 3 : 1)*PlayerScript.Multiplier);
                 Vector3 pointPosy = Camera.main.WorldToViewportPoint(player.transform.position);
                 Points(pointPosy);
                 PlayerScript.bonusCriticalFood++;

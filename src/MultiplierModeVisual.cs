@@ -7,17 +7,21 @@ using Parse;
 [System.Serializable]
 public class MultiplierModeVisual : MonoBehaviour {
     /// <summary>
-    /// Set by the caller just before Instantiate and read once in Start, so each popup keeps its
-    /// own text.
+    /// Set by the caller just before Instantiate and read once in Awake, which Instantiate calls, so
+    /// each popup keeps its own text.
     /// </summary>
     public static string pointsText;
-    public void Start () {
+    public void Awake () {
         Debug.Log("MultiplierModeVisual instantiated");
         Debug.Log("MultiplierModeVisual positions are "+transform.position.x + ", " +transform.position.y + ", " + transform.position.z);
         Debug.Log("MultiplierModeVisual rotations are "+transform.rotation.x + ", " +transform.rotation.y + ", " + transform.rotation.z);
         guiText.text = pointsText;
         // The font is scaled by the screen ratio so its size looks the same on every resolution.
         guiText.fontSize = (int)(60*PauseMenuScript2.ratiox);
+        // Popups share one font material, which the last popup faded out, so each starts opaque.
+        Color start = guiText.material.color;
+        start.a = 1;
+        guiText.material.color = start;
     }
 
     public void Update () {

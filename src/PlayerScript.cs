@@ -543,6 +543,7 @@ public virtual  void MovePlayerNew(){
 		if(myTouch.phase == TouchPhase.Began){
 			
 			smoothTimes = 0;
+			slid = false;
 						
 			startpos = leftFingerPos = new Vector3(myTouch.position.x, myTouch.position.y, 0);
 			

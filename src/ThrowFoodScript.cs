@@ -1339,7 +1339,7 @@ public class ThrowFoodScript : MonoBehaviour
 				reverseBGX -= 10;
 				// The two textures scroll side by side, and the offset wraps after a full screen
 				// width.
-				if (reverseBGX == -Screen.width)
+				if (reverseBGX <= -Screen.width)
 				{
 					reverseBGX = 0;
 				}
@@ -1659,9 +1659,10 @@ public class ThrowFoodScript : MonoBehaviour
 		}
 		else
 		{
-			// At t = 121 the log term is ln 1 = 0, so the ratio is 0.35. This matches where the
-			// first branch ends, so the curve has no jump.
-			ratio = (m * Mathf.Log((float)(PlayerScript.sceneTime - 120)) + (float)0.35);
+			// As in the first branch, the +1 keeps the log at ln 1 = 0 where the branch starts, so
+			// the ratio is 0.35 there. This matches where the first branch ends, so the curve has
+			// no jump.
+			ratio = (m * Mathf.Log((float)(PlayerScript.sceneTime - 120 + 1)) + (float)0.35);
 			probability = (4.0f * ratio - (float)1) / (1 - ratio);
 		}
 		return probability;
@@ -1684,8 +1685,8 @@ public class ThrowFoodScript : MonoBehaviour
 		// 1 for a power-up or special segment.
 		SegmentLength = UnityEngine.Random.Range(2, 4);
 		segmentNumber++;
-		// When a segment is both a power-up and a special segment, the power-up wins. The special
-		// schedule then waits until a later special entry is reached.
+		// When a segment is both a power-up and a special segment, the power-up wins and the
+		// special food comes in the next segment.
 		if (segmentNumber == CurrentPowerSeg && PlayerScript.powerUnlocked)
 		{
 			SegmentLength++;
@@ -1693,7 +1694,7 @@ public class ThrowFoodScript : MonoBehaviour
 			power = true;
 			slot = 0;
 		}
-		else if (segmentNumber == CurrentSpecialSeg)
+		else if (segmentNumber >= CurrentSpecialSeg)
 		{
 			SegmentLength++;
 			CurrentSpecialSeg = (int)RuntimeServices.UnboxInt32(SpecialArray.Shift());

@@ -62,6 +62,16 @@ public class PlayRules
 		float released = X;
 		Level.Frames(20);
 		Assert.True(X > released + 1, "glide from " + released + " to " + X);
+		Time.timeScale = 0;
+		Level.Frames(1, Finger(TouchPhase.Began, 640));
+		Level.Frames(1, Finger(TouchPhase.Moved, 704));
+		Level.Frames(1, Finger(TouchPhase.Ended, 704));
+		Time.timeScale = 1;
+		released = X;
+		Level.Frames(1, Finger(TouchPhase.Began, 640));
+		Level.Frames(1, Finger(TouchPhase.Ended, 640));
+		Level.Frames(20);
+		Assert.Equal(released, X, 2);
 		Level.Frames(60, new FrameInput { horizontal = -1 });
 		Assert.Equal(-8.33f, X, 2);
 		Level.Frames(60, new FrameInput { vertical = 1 });
@@ -324,6 +334,8 @@ public class PlayRules
 		Assert.True(((exSprite)GameObject.Find("SpaceModeBackground(Clone)").GetComponent("exSprite")).color.a > 0.2f);
 		Level.Frames(500);
 		Assert.False(PlayerScript.SpaceMode);
+		Level.Frames(100);
+		Assert.Null(GameObject.Find("SpaceModeBackground(Clone)"));
 	}
 
 	[Fact]

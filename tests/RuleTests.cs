@@ -56,13 +56,18 @@ public class RuleTests
 		Action[] special = Plan(7);
 		Assert.Equal(Action.special_food, special[0]);
 		Assert.InRange(special.Length, 3, 4);
+		thrower.PowerArray.Add(97);
+		thrower.SpecialArray.Add(96);
+		thrower.CurrentPowerSeg = thrower.CurrentSpecialSeg = 9;
+		Assert.Equal(Action.power_food, Plan(8)[0]);
+		Assert.Equal(Action.special_food, Plan(9)[0]);
 	}
 
 	[Fact]
 	public void PoisonProbabilityRisesWithoutAJumpAtTwoMinutes()
 	{
 		ThrowFoodScript thrower = new ThrowFoodScript();
-		float[,] cases = { { 0, 0 }, { 120, 0.615f }, { 121, 0.615f }, { 5999, 2.0f } };
+		float[,] cases = { { 0, 0 }, { 120, 0.615f }, { 120.01f, 0.615f }, { 5999, 2.0f } };
 		for (int i = 0; i < cases.GetLength(0); i++)
 		{
 			PlayerScript.sceneTime = cases[i, 0];
