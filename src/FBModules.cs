@@ -356,6 +356,8 @@ public class FBModules : MonoBehaviour
 		Debug.Log("User id is " + FB.UserId);
 		Debug.Log(response.Text);
 		Debug.Log("User reached to LoginCallback function");
+		// A cancelled or failed login leaves no user id to ask for.
+		if(!FB.IsLoggedIn) return;
 		GetGiftRequests();
 		GetFriendsScores();
 		ReadFBScore();
@@ -385,7 +387,7 @@ public class FBModules : MonoBehaviour
 	
 	//send api call to get profile picture
 	public static void  ProfilePicture() {
-		FB.API("/" + FB.UserId + "/picture?width=50&height=50?return_ssl_resources=1", HttpMethod.GET, DPCallback);
+		FB.API("/" + FB.UserId + "/picture?width=50&height=50&return_ssl_resources=1", HttpMethod.GET, DPCallback);
 	}
 	
 	public static string GetPictureURL(string facebookID, int width, int height, string type, bool secure)
@@ -586,6 +588,7 @@ public class FBModules : MonoBehaviour
 		tex.ReadPixels(new Rect(0, 0, width, height), 0, 0);
 		tex.Apply();
 		byte[] screenshot = tex.EncodeToPNG();
+		Destroy(tex);
 		
 		WWWForm wwwForm = new WWWForm();
 		wwwForm.AddBinaryData("image", screenshot, "hungryhamster.png" );
@@ -609,6 +612,7 @@ public class FBModules : MonoBehaviour
 	
 	public static void  LeaderboardLoginCallback(FBResult response) {
 		Debug.Log(response.Text);
+		if(!FB.IsLoggedIn) return;
 		GetGiftRequests();
 		GetFriendsScores();
 		ReadFBScore();
@@ -620,6 +624,7 @@ public class FBModules : MonoBehaviour
 	
 	public static void  GiftsLoginCallback(FBResult response) {
 		Debug.Log(response.Text);
+		if(!FB.IsLoggedIn) return;
 		GetGiftRequests();
 		GetFriendsScores();
 		ReadFBScore();

@@ -19,12 +19,12 @@ public class ParseScript : MonoBehaviour {
     }
     /// <summary>
     /// Uses the current Parse user, or logs in with the Facebook id and token, then writes the
-    /// gender field.
+    /// given gender. Nothing is written when the login fails.
     /// </summary>
-    public static void MyParseUser(){
+    public static void MyParseUser(string gender){
         if(ParseUser.CurrentUser != null){
             myUser = ParseUser.CurrentUser;
-            ((ParseObject)myUser)["gender"] ="female";
+            ((ParseObject)myUser)["gender"] = gender;
             ((ParseObject)myUser).SaveAsync();
         }
         else
@@ -33,13 +33,14 @@ public class ParseScript : MonoBehaviour {
             ParseUtil.ParseLogin(FB.UserId,FB.AccessToken,DateTime.Now);
             Debug.Log("facebook login");
             myUser = ParseUser.CurrentUser;
-            ((ParseObject)myUser)["gender"] = "female";
+            if(myUser == null) return;
+            ((ParseObject)myUser)["gender"] = gender;
             ((ParseObject)myUser).SaveAsync();
             
         }
     }
     /// <summary>
-    /// Does nothing when there is neither a Parse user nor a Facebook login.
+    /// Does nothing when there is neither a Parse user nor a Facebook login, or the login fails.
     /// </summary>
     public static void ScoreUpdate(int score){
         if(ParseUser.CurrentUser != null){
@@ -52,6 +53,7 @@ public class ParseScript : MonoBehaviour {
             // SaveAsync is not awaited; later writes can be sent before this one finishes.
             ParseUtil.ParseLogin(FB.UserId,FB.AccessToken,DateTime.Now);
             myUser = ParseUser.CurrentUser;
+            if(myUser == null) return;
             Debug.Log("Found my logged in user in Score Function");
             ((ParseObject)myUser)["score"] = score;
             ((ParseObject)myUser).SaveAsync();
@@ -59,7 +61,8 @@ public class ParseScript : MonoBehaviour {
     }
 
     /// <summary>
-    /// The Parse Profile pref is set only after the profile fields are written.
+    /// The Parse Profile pref is set only after the profile is saved, so a failed save is tried
+    /// again the next time.
     /// </summary>
     public static void ProfileUpdate(string userName, string email, string gender, string facebookUserName, string locale){
         if(ParseUser.CurrentUser != null){
@@ -71,8 +74,13 @@ public class ParseScript : MonoBehaviour {
             ((ParseObject)myUser)["facebook_username"] = facebookUserName;
             ((ParseObject)myUser)["locale"] = locale;
             ((ParseObject)myUser)["facebook_id"] = FB.UserId;
-            ((ParseObject)myUser).SaveAsync();
-            PlayerPrefs.SetInt("Parse Profile",1);
+            try{
+                ((ParseObject)myUser).SaveAsync().Wait();
+                PlayerPrefs.SetInt("Parse Profile",1);
+            }
+            catch(AggregateException e){
+                Debug.Log("Parse save failed: " + e.InnerException.Message);
+            }
         }
         else
         {
@@ -86,8 +94,13 @@ public class ParseScript : MonoBehaviour {
                 ((ParseObject)myUser)["facebook_username"] = facebookUserName;
                 ((ParseObject)myUser)["locale"] = locale;
                 ((ParseObject)myUser)["facebook_id"] = FB.UserId;
-                ((ParseObject)myUser).SaveAsync();
-                PlayerPrefs.SetInt("Parse Profile",1);
+                try{
+                    ((ParseObject)myUser).SaveAsync().Wait();
+                    PlayerPrefs.SetInt("Parse Profile",1);
+                }
+                catch(AggregateException e){
+                    Debug.Log("Parse save failed: " + e.InnerException.Message);
+                }
             }
         }
     }
@@ -105,6 +118,7 @@ public class ParseScript : MonoBehaviour {
         else if (FB.IsLoggedIn){
             ParseUtil.ParseLogin(FB.UserId,FB.AccessToken,DateTime.Now);
             myUser = ParseUser.CurrentUser;
+            if(myUser == null) return;
             Debug.Log("Found my logged in user in Score Function");
             ((ParseObject)myUser)["currency_coins"] = coins;
             ((ParseObject)myUser)["currency_potions"] = potions;

@@ -108,16 +108,21 @@ public class ServiceTests
 	[Fact]
 	public void ParseScriptStoresItsFieldsOnlyForASignedInUser()
 	{
+		StringWriter log = new StringWriter();
+		Engine.Out = log;
+		FBModules.LoginCallback(new FBResult("{}"));
+		Assert.DoesNotContain("Parse login failed", log.ToString());
 		Engine.Out = TextWriter.Null;
 		ParseScript.ScoreUpdate(10);
+		ParseScript.MyParseUser("male");
 		Assert.Null(ParseUser.CurrentUser);
 		FB.Login("email", null);
 		ParseScript.ScoreUpdate(10);
 		ParseScript.CurrencyUpdate(3, 7);
 		ParseScript.ProfileUpdate("Sam", "sam@example.com", "male", "sam", "en_US");
-		ParseScript.MyParseUser();
+		ParseScript.MyParseUser("male");
 		ParseUser user = ParseUser.CurrentUser;
-		Assert.Equal(new object[] { 10, 7, 3, "Sam", "female" }, new[] { user["score"], user["currency_coins"], user["currency_potions"], user["real_name"], user["gender"] });
+		Assert.Equal(new object[] { 10, 7, 3, "Sam", "male" }, new[] { user["score"], user["currency_coins"], user["currency_potions"], user["real_name"], user["gender"] });
 		Assert.Equal(1, PlayerPrefs.GetInt("Parse Profile"));
 	}
 }
