@@ -417,8 +417,8 @@ public void Start_reset() {
 		if (PlayerPrefs.GetInt("ActiveObjectives3") == 0)
 			PlayerPrefs.SetInt("ActiveObjectives3",2);
 			
-			// set_obj_var reads activeObj, which Awake loaded before the first-run defaults above
-			// were written.
+			// set_obj_var reloads activeObj, so the first-run defaults above and the objectives a
+			// run has changed are read.
 			set_obj_var();
 			
 		 if(PlayerPrefs.GetInt("Music")==0)
@@ -923,9 +923,9 @@ public void Start_reset() {
 		}
 		}
 		
-		// The store popup answers are handled in Update as well as in click_handler. Setting
+		// The store popup answers act here at once and put the normal texture back. Setting
 		// buttonType to 1000 afterwards, a value no branch uses, keeps them from running again on
-		// the next frame.
+		// the next frame, so click_handler's own branches for them are not reached.
 		if(buttonType == 32) // yes go to store
 		{
 			Debug.Log("Button type 32");
@@ -933,6 +933,8 @@ public void Start_reset() {
 			isGoToStorePopUp = true;
 			PauseMenuScript2.isNotEnoughPotions = false;
 			isCoinsNotEnough = false;
+			yesTextureNormal = sampleButtonTexture;
+			buttonClicked = 0;
 			buttonType = 1000;
 		}
 		if(buttonType==33) // No, go back to previous screen
@@ -941,6 +943,8 @@ public void Start_reset() {
 			PauseMenuScript2.isNotEnoughPotions = false;
 			isCoinsNotEnough = false;
 			isGoToStorePopUp = false;
+			noTextureNormal = sampleButtonTexture;
+			buttonClicked = 0;
 			buttonType = 1000;
 		}
 	}
@@ -1009,13 +1013,14 @@ public void Start_reset() {
 		// if the button_* method stored the normal texture there before swapping.
 		if(buttonClicked == 1 && clickTime == 0 )
 		{
-			if(( !isGoToStorePopUp || !isCoinsNotEnough || !PauseMenuScript2.isNotEnoughPotions))
+			if(( !isGoToStorePopUp && !isCoinsNotEnough && !PauseMenuScript2.isNotEnoughPotions))
 			{
 				if(buttonType==0)
 				{
-					// buttonClicked is left at 1 for Play. The slide-out that elements_anim2
-					// starts then leads on to the slot page through Update.
+					// The slide-out that elements_anim2 starts leads on to the slot page through
+					// Update.
 					playButtonTexture = sampleButtonTexture;
+					buttonClicked = 0;
 					elements_anim2 = true;
 				}
 				if(buttonType==1)
@@ -1306,7 +1311,7 @@ public void Start_reset() {
 			}
 			if(buttonType == 33) // no, back to previous screen
 			{
-			FlurryAgent.Instance.logEvent( "Go to store button from not enough currency poppup" );
+			FlurryAgent.Instance.logEvent( "No button from not enough currency poppup" );
 				noTextureNormal = sampleButtonTexture;
 				elements_anim2 = true;
 				buttonClicked=0;
@@ -2903,14 +2908,15 @@ public int getLevel()
 	}
 	
 	/// <summary>
-	/// Caches the three active objective indices. It also appends to completedObjList every index
-	/// below the highest active one that is not active, and entries already in the list stay.
+	/// Loads the three active objective indices. It also refills completedObjList with every index
+	/// below the highest active one that is not active.
 	/// </summary>
 	public void set_obj_var()
 	{
-	currObj1 = PlayerPrefs.GetInt("ActiveObjectives1");
-			currObj2 = PlayerPrefs.GetInt("ActiveObjectives2");
-			currObj3 = PlayerPrefs.GetInt("ActiveObjectives3");
+	activeObj[0] = currObj1 = PlayerPrefs.GetInt("ActiveObjectives1");
+			activeObj[1] = currObj2 = PlayerPrefs.GetInt("ActiveObjectives2");
+			activeObj[2] = currObj3 = PlayerPrefs.GetInt("ActiveObjectives3");
+			completedObjList.Clear();
 			
 			
 			
@@ -3073,7 +3079,9 @@ if(Screen.width>700)
 		ResultScript.Objectives.Push(ObjectiveType.Time_SS);
 		ResultScript.ObjectiveLimit.Push(10);
 		ResultScript.Objectives.Push(ObjectiveType.PS_LT);
-		ResultScript.ObjectiveLimit.Push(10000);
+		ResultScript.ObjectiveLimit.Push(100000);
+		ResultScript.Objectives.Push(ObjectiveType.Time_LT);
+		ResultScript.ObjectiveLimit.Push(500);
 		
 		ResultScript.Objectives.Push(ObjectiveType.Combos_SS);
 		ResultScript.ObjectiveLimit.Push(50);
@@ -3110,7 +3118,7 @@ if(Screen.width>700)
 		//level 10
 		ResultScript.Objectives.Push(ObjectiveType.PS_SS);	
 		ResultScript.ObjectiveLimit.Push(10000);
-		ResultScript.Objectives.Push(ObjectiveType.PS_SS);	
+		ResultScript.Objectives.Push(ObjectiveType.PS_LT);	
 		ResultScript.ObjectiveLimit.Push(1000000);
 		ResultScript.Objectives.Push(ObjectiveType.SM_SS);
 		ResultScript.ObjectiveLimit.Push(10);
@@ -3156,7 +3164,7 @@ if(Screen.width>700)
 		ResultScript.ObjectiveNames.Push("Amatuer Death Cheater");
 		ResultScript.ObjectiveDescs.Push("Gain 2 lives in a game");
 		ResultScript.ObjectiveNames.Push("Iron Scorer");
-		ResultScript.ObjectiveDescs.Push("Score 200 in a go");
+		ResultScript.ObjectiveDescs.Push("Score 500 in a go");
 		ResultScript.ObjectiveNames.Push("5K Club");
 		ResultScript.ObjectiveDescs.Push("Score 5000 in total");
 		ResultScript.ObjectiveNames.Push("Super Ralbeno Fan");
@@ -3237,6 +3245,13 @@ if(Screen.width>700)
 		ResultScript.ObjectiveDescs.Push("10 slows in a game");
 		ResultScript.ObjectiveNames.Push("Divine Inner Peace");
 		ResultScript.ObjectiveDescs.Push("Score 500 without combos");
+		// The three padding entries have empty names and descriptions.
+		ResultScript.ObjectiveNames.Push("");
+		ResultScript.ObjectiveDescs.Push("");
+		ResultScript.ObjectiveNames.Push("");
+		ResultScript.ObjectiveDescs.Push("");
+		ResultScript.ObjectiveNames.Push("");
+		ResultScript.ObjectiveDescs.Push("");
 		
 		
 	    }

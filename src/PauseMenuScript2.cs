@@ -1111,14 +1111,14 @@ public class PauseMenuScript2 : MonoBehaviour
     }
     
     /// <summary>
-    /// A pause value of true starts the Flurry session and false ends it.
+    /// A pause value of true ends the Flurry session and false starts it again.
     /// </summary>
     public new void OnApplicationPause(bool pause)
     {
         bool again = true;
         if (RuntimeServices.EqualityOperator(FlurryAgent.Instance, null))
             UnityEngine.Debug.Log("dude no flurry agent found");
-        else if (pause == again)
+        else if (pause != again)
             FlurryAgent.Instance.onStartSession("YOUR_FLURRY_API_KEY");
         else
             FlurryAgent.Instance.onEndSession();

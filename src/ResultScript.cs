@@ -828,7 +828,9 @@ public class ResultScript : UnityEngine.MonoBehaviour
         Objectives.Push(((object)(ObjectiveType.Time_SS)));
         ObjectiveLimit.Push(((object)(10)));
         Objectives.Push(((object)(ObjectiveType.PS_LT)));
-        ObjectiveLimit.Push(((object)(10000)));
+        ObjectiveLimit.Push(((object)(100000)));
+        Objectives.Push(((object)(ObjectiveType.Time_LT)));
+        ObjectiveLimit.Push(((object)(500)));
         Objectives.Push(((object)(ObjectiveType.Combos_SS)));
         ObjectiveLimit.Push(((object)(50)));
         Objectives.Push(((object)(ObjectiveType.SF_SS)));
@@ -853,7 +855,7 @@ public class ResultScript : UnityEngine.MonoBehaviour
         ObjectiveLimit.Push(((object)(100)));
         Objectives.Push(((object)(ObjectiveType.PS_SS)));
         ObjectiveLimit.Push(((object)(10000)));
-        Objectives.Push(((object)(ObjectiveType.PS_SS)));
+        Objectives.Push(((object)(ObjectiveType.PS_LT)));
         ObjectiveLimit.Push(((object)(1000000)));
         Objectives.Push(((object)(ObjectiveType.SM_SS)));
         ObjectiveLimit.Push(((object)(10)));
@@ -894,7 +896,7 @@ public class ResultScript : UnityEngine.MonoBehaviour
         ObjectiveNames.Push(((object)("Amatuer Death Cheater")));
         ObjectiveDescs.Push(((object)("Gain 2 lives in a game")));
         ObjectiveNames.Push(((object)("Iron Scorer")));
-        ObjectiveDescs.Push(((object)("Score 200 in a go")));
+        ObjectiveDescs.Push(((object)("Score 500 in a go")));
         ObjectiveNames.Push(((object)("5K Club")));
         ObjectiveDescs.Push(((object)("Score 5000 in total")));
         ObjectiveNames.Push(((object)("Super Khaulal Fan")));
@@ -975,6 +977,13 @@ public class ResultScript : UnityEngine.MonoBehaviour
         ObjectiveDescs.Push(((object)("10 slows in a game")));
         ObjectiveNames.Push(((object)("Divine Inner Peace")));
         ObjectiveDescs.Push(((object)("Score 500 without combos")));
+        // The three padding entries have empty names and descriptions.
+        ObjectiveNames.Push(((object)("")));
+        ObjectiveDescs.Push(((object)("")));
+        ObjectiveNames.Push(((object)("")));
+        ObjectiveDescs.Push(((object)("")));
+        ObjectiveNames.Push(((object)("")));
+        ObjectiveDescs.Push(((object)("")));
     }
 
     public static int getLevel ()

@@ -41,7 +41,7 @@ public class MenuTests
 		string output = Play.Run("frames 20;press hubButtonTexture;frames 30;press objectivesTexture;frames 20;screen;press compObjTexture;frames 5;screen;" +
 			"press backButtonTexture;frames 20;press helpTexture;frames 20;press tutorialPlateTexture;frames 5;prefs;press backButtonTexture;frames 20;" +
 			"press leaderboardTexture;frames 20;screen;press backButtonTexture;frames 20;press creditsTexture;frames 20;screen;press backButtonTexture;frames 20;" +
-			"press backButtonTexture;frames 20;screen", "--data", Play.DataFolder("{\"ActiveObjectives1\":0,\"ActiveObjectives2\":3,\"ActiveObjectives3\":2,\"tutorial\":1}"));
+			"press backButtonTexture;frames 20;screen;press playButtonTexture;frames 20;key Escape;frames 30;screen", "--data", Play.DataFolder("{\"ActiveObjectives1\":0,\"ActiveObjectives2\":3,\"ActiveObjectives3\":2,\"tutorial\":1}"));
 		string objectives = output.Substring(output.IndexOf("> screen"), output.IndexOf("> press compObjTexture") - output.IndexOf("> screen"));
 		foreach (string shown in new[] { "Label \"Level 1\"", "Label \"Tin Scorer\"", "Label \"Reach Combo Level 3\"", "Label \"1K Club\"", "Texture \"challengeBarTexture2\"" })
 			Assert.Contains(shown, objectives);
@@ -51,6 +51,7 @@ public class MenuTests
 		Assert.Contains("tutorial = 0", Play.After(output, "prefs"));
 		Assert.Contains("Texture \"leaderboardBGTray\"", output);
 		Assert.Contains("Texture \"creditBGTexture\"", output);
+		Assert.Contains("Button \"playButtonTexture\" (350, 220, 349, 291)", Play.After(output.Substring(0, output.LastIndexOf("> press playButtonTexture")), "screen"));
 		Assert.Contains("Button \"playButtonTexture\" (350, 220, 349, 291)", Play.After(output, "screen"));
 	}
 
@@ -58,7 +59,7 @@ public class MenuTests
 	public void TheSlotPageSpendsCoinsOnSpinsAndUpgrades()
 	{
 		string output = Play.Run("frames 20;press playButtonTexture;frames 20;press spinTextureNormal;frames 510;screen;press Upgrade;frames 5;press spinAgainNormal;frames 510;" +
-			"press Upgrade;frames 5;press Upgrade;frames 5;press Upgrade;frames 5;screen;press noTextureNormal;frames 5;press Upgrade;frames 5;click 405 500;frames 5;screen;" +
+			"press Upgrade;frames 5;press Upgrade;frames 5;press Upgrade;frames 5;screen;press noTextureNormal;frames 5;press Upgrade;frames 5;screen;click 405 500;frames 5;screen;" +
 			"press closeButtonTextureNormal;frames 5;press playButtonNormal;frames 10;screen", "--seed", "1", "--data", Play.DataFolder(null, "{\"currency_coin\":300}"));
 		string spun = Play.After(output.Substring(0, output.IndexOf("> press Upgrade")), "frames 510");
 		Assert.Equal(3, spun.Split(" mode up to ").Length - 1);
@@ -69,6 +70,7 @@ public class MenuTests
 		string broke = Play.After(output.Substring(0, output.IndexOf("> press noTextureNormal")), "screen");
 		Assert.Contains("Label \"0\" (820", broke);
 		Assert.Contains("Label \"coinsMsg\"", broke);
+		Assert.Contains("Button \"noTextureNormal\"", Play.After(output.Substring(0, output.IndexOf("> click 405 500")), "screen"));
 		string store = Play.After(output.Substring(0, output.LastIndexOf("> press closeButtonTextureNormal")), "screen");
 		Assert.Contains("store: opened", output);
 		Assert.Contains("Label \"500 Coins\"", store);

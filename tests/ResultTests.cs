@@ -29,11 +29,13 @@ public class ResultTests
 	[Fact]
 	public void TwitterOpensItsAddressFacebookNeedsASignInAndExitGoesToTheMenu()
 	{
-		string output = Play.Run(Play.ToPlay + "frames 1000;press facebookButtonTexture;frames 3;press twitterButtonTexture;frames 3;press exitButtonTexture;frames 30;screen",
-			"--seed", "3", "--data", Play.DataFolder(Play.TutorialSeen));
+		string output = Play.Run(Play.ToPlay + "frames 1000;press facebookButtonTexture;frames 3;press twitterButtonTexture;frames 3;" +
+			"press exitButtonTexture;frames 30;screen;press hubButtonTexture;frames 30;press objectivesTexture;frames 20;press compObjTexture;frames 5;screen",
+			"--seed", "3", "--data", Play.DataFolder("{\"tutorial\":1,\"ActiveObjectives1\":0,\"ActiveObjectives2\":3,\"ActiveObjectives3\":2}"));
 		Assert.Contains("open url: http://twitter.com/examplegames", output);
 		Assert.DoesNotContain("photo posted", output);
-		Assert.Contains("Button \"playButtonTexture\" (350, 220, 349, 291)", Play.After(output, "screen"));
+		Assert.Contains("Button \"playButtonTexture\" (350, 220, 349, 291)", Play.After(output.Substring(0, output.IndexOf("> press hubButtonTexture")), "screen"));
+		Assert.Single(Play.After(output, "press compObjTexture").Split("Label \"Novice Surviver\"").Skip(1));
 	}
 
 	[Fact]

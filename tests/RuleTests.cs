@@ -156,6 +156,26 @@ public class RuleTests
 		PlayerScript.achievementgameTime = 60;
 		Assert.True(result.isObjectiveComplete(1));
 		Assert.False(result.isObjectiveComplete(ResultScript.Objectives.length - 1));
+
+		foreach (System.Action initializer in new System.Action[] { result.ObjectiveInitializer, new PauseMenuScript().ObjectiveInitializer })
+		{
+			ResultScript.Objectives = new UnityScript.Lang.Array();
+			ResultScript.ObjectiveLimit = new UnityScript.Lang.Array();
+			ResultScript.ObjectiveNames = new UnityScript.Lang.Array();
+			ResultScript.ObjectiveDescs = new UnityScript.Lang.Array();
+			initializer();
+			PlayerScript.achievementScore = 0;
+			PlayerPrefs.SetInt("PlayerScore", 10000);
+			PlayerPrefs.SetFloat("GameTime", 500 * 60);
+			Assert.Equal("100K Club", result.ObjectiveName(36));
+			Assert.False(result.isObjectiveComplete(36));
+			Assert.Equal("Spend 500 minutes in total", result.ObjectiveDesc(37));
+			Assert.True(result.isObjectiveComplete(37));
+			PlayerPrefs.SetInt("PlayerScore", 1000000);
+			Assert.Equal("Millionaire Club", result.ObjectiveName(50));
+			Assert.True(result.isObjectiveComplete(50));
+			Assert.Equal("", result.ObjectiveName(ResultScript.Objectives.length - 1));
+		}
 	}
 
 	[Fact]
