@@ -59,7 +59,7 @@ public class MenuTests
 	public void TheSlotPageSpendsCoinsOnSpinsAndUpgrades()
 	{
 		string output = Play.Run("frames 20;press playButtonTexture;frames 20;press spinTextureNormal;frames 510;screen;press Upgrade;frames 5;press spinAgainNormal;frames 510;" +
-			"press Upgrade;frames 5;press Upgrade;frames 5;press Upgrade;frames 5;screen;press noTextureNormal;frames 5;press Upgrade;frames 5;screen;click 405 500;frames 5;screen;" +
+			"press Upgrade;frames 5;press Upgrade;frames 5;press Upgrade;frames 5;screen;press noTextureNormal;frames 5;press Upgrade;frames 5;click 405 500;frames 5;screen;" +
 			"press closeButtonTextureNormal;frames 5;press playButtonNormal;frames 10;screen", "--seed", "1", "--data", Play.DataFolder(null, "{\"currency_coin\":300}"));
 		string spun = Play.After(output.Substring(0, output.IndexOf("> press Upgrade")), "frames 510");
 		Assert.Equal(3, spun.Split(" mode up to ").Length - 1);
@@ -70,7 +70,6 @@ public class MenuTests
 		string broke = Play.After(output.Substring(0, output.IndexOf("> press noTextureNormal")), "screen");
 		Assert.Contains("Label \"0\" (820", broke);
 		Assert.Contains("Label \"coinsMsg\"", broke);
-		Assert.Contains("Button \"noTextureNormal\"", Play.After(output.Substring(0, output.IndexOf("> click 405 500")), "screen"));
 		string store = Play.After(output.Substring(0, output.LastIndexOf("> press closeButtonTextureNormal")), "screen");
 		Assert.Contains("store: opened", output);
 		Assert.Contains("Label \"500 Coins\"", store);

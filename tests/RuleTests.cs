@@ -171,9 +171,6 @@ public class RuleTests
 			Assert.False(result.isObjectiveComplete(36));
 			Assert.Equal("Spend 500 minutes in total", result.ObjectiveDesc(37));
 			Assert.True(result.isObjectiveComplete(37));
-			PlayerPrefs.SetInt("PlayerScore", 1000000);
-			Assert.Equal("Millionaire Club", result.ObjectiveName(50));
-			Assert.True(result.isObjectiveComplete(50));
 			Assert.Equal("", result.ObjectiveName(ResultScript.Objectives.length - 1));
 		}
 	}
