@@ -74,13 +74,8 @@ public class ParseScript : MonoBehaviour {
             ((ParseObject)myUser)["facebook_username"] = facebookUserName;
             ((ParseObject)myUser)["locale"] = locale;
             ((ParseObject)myUser)["facebook_id"] = FB.UserId;
-            try{
-                ((ParseObject)myUser).SaveAsync().Wait();
+            if(ParseUtil.ParseSave(myUser))
                 PlayerPrefs.SetInt("Parse Profile",1);
-            }
-            catch(AggregateException e){
-                Debug.Log("Parse save failed: " + e.InnerException.Message);
-            }
         }
         else
         {
@@ -94,13 +89,8 @@ public class ParseScript : MonoBehaviour {
                 ((ParseObject)myUser)["facebook_username"] = facebookUserName;
                 ((ParseObject)myUser)["locale"] = locale;
                 ((ParseObject)myUser)["facebook_id"] = FB.UserId;
-                try{
-                    ((ParseObject)myUser).SaveAsync().Wait();
+                if(ParseUtil.ParseSave(myUser))
                     PlayerPrefs.SetInt("Parse Profile",1);
-                }
-                catch(AggregateException e){
-                    Debug.Log("Parse save failed: " + e.InnerException.Message);
-                }
             }
         }
     }

@@ -3,8 +3,9 @@ using Parse;
 using System;
 
 /// <summary>
-/// Signs the Facebook user in to Parse. It waits for the sign-in, so ParseUser.CurrentUser is set
-/// when it returns; on failure CurrentUser stays as it was.
+/// Signs the Facebook user in to Parse and saves objects. Both wait for the server, so
+/// ParseUser.CurrentUser is set when the sign-in returns (on failure it stays as it was), and a
+/// save tells whether it succeeded.
 /// </summary>
 public class ParseUtil {
 	public static void ParseLogin(string userId, string accessToken, DateTime expiration){
@@ -13,6 +14,17 @@ public class ParseUtil {
 		}
 		catch(AggregateException e){
 			Debug.Log("Parse login failed: " + e.InnerException.Message);
+		}
+	}
+
+	public static bool ParseSave(ParseObject parseObject){
+		try{
+			parseObject.SaveAsync().Wait();
+			return true;
+		}
+		catch(AggregateException e){
+			Debug.Log("Parse save failed: " + e.InnerException.Message);
+			return false;
 		}
 	}
 }
