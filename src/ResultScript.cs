@@ -255,7 +255,7 @@ public class ResultScript : UnityEngine.MonoBehaviour
         timer = 0;
         ResultScript.activeObj = new int[3];
         UnityEngine.Application.targetFrameRate = 30;
-        FlurryAgent.Instance.logEvent(((string)("Entered Result Scene")));
+        FlurryAgent.Instance.logEvent("Entered Result Scene");
         screen_init ();
         // The challenge rows begin 50 design units inside a 774-unit-wide panel centered on the
         // screen.
@@ -275,73 +275,73 @@ public class ResultScript : UnityEngine.MonoBehaviour
         // scores from 1 to 10 go in the lowest bucket.
         if(PlayerScript.playerScore > 30000)
         {
-            FlurryAgent.Instance.logEvent(((string)("Score > 30000")));
+            FlurryAgent.Instance.logEvent("Score > 30000");
         }
         else
         {
             if(PlayerScript.playerScore > 20000)
             {
-                FlurryAgent.Instance.logEvent(((string)("Score > 20000")));
+                FlurryAgent.Instance.logEvent("Score > 20000");
             }
             else
             {
                 if(PlayerScript.playerScore > 10000)
                 {
-                    FlurryAgent.Instance.logEvent(((string)("Score > 10000")));
+                    FlurryAgent.Instance.logEvent("Score > 10000");
                 }
                 else
                 {
                     if(PlayerScript.playerScore > 5000)
                     {
-                        FlurryAgent.Instance.logEvent(((string)("Score > 5000")));
+                        FlurryAgent.Instance.logEvent("Score > 5000");
                     }
                     else
                     {
                         if(PlayerScript.playerScore > 2000)
                         {
-                            FlurryAgent.Instance.logEvent(((string)("Score > 2000")));
+                            FlurryAgent.Instance.logEvent("Score > 2000");
                         }
                         else
                         {
                             if(PlayerScript.playerScore > 1000)
                             {
-                                FlurryAgent.Instance.logEvent(((string)("Score > 1000")));
+                                FlurryAgent.Instance.logEvent("Score > 1000");
                             }
                             else
                             {
                                 if(PlayerScript.playerScore > 500)
                                 {
-                                    FlurryAgent.Instance.logEvent(((string)("Score > 500")));
+                                    FlurryAgent.Instance.logEvent("Score > 500");
                                 }
                                 else
                                 {
                                     if(PlayerScript.playerScore > 200)
                                     {
-                                        FlurryAgent.Instance.logEvent(((string)("Score > 200")));
+                                        FlurryAgent.Instance.logEvent("Score > 200");
                                     }
                                     else
                                     {
                                         if(PlayerScript.playerScore > 100)
                                         {
-                                            FlurryAgent.Instance.logEvent(((string)("Score > 100")));
+                                            FlurryAgent.Instance.logEvent("Score > 100");
                                         }
                                         else
                                         {
                                             if(PlayerScript.playerScore > 50)
                                             {
-                                                FlurryAgent.Instance.logEvent(((string)("Score > 50")));
+                                                FlurryAgent.Instance.logEvent("Score > 50");
                                             }
                                             else
                                             {
                                                 if(PlayerScript.playerScore > 10)
                                                 {
-                                                    FlurryAgent.Instance.logEvent(((string)("Score > 10")));
+                                                    FlurryAgent.Instance.logEvent("Score > 10");
                                                 }
                                                 else
                                                 {
                                                     if(PlayerScript.playerScore > 0)
                                                     {
-                                                        FlurryAgent.Instance.logEvent(((string)("Score < 10")));
+                                                        FlurryAgent.Instance.logEvent("Score < 10");
                                                     }
                                                 }
                                             }
@@ -358,7 +358,7 @@ public class ResultScript : UnityEngine.MonoBehaviour
 
     public virtual void OnApplicationQuit ()
     {
-        FlurryAgent.Instance.logEvent(((string)("Result Scene Game Quit")));
+        FlurryAgent.Instance.logEvent("Result Scene Game Quit");
         FlurryAgent.Instance.onEndSession ();
     }
 
@@ -374,7 +374,7 @@ public class ResultScript : UnityEngine.MonoBehaviour
     public virtual void Start ()
     {
         UnityEngine.Application.targetFrameRate = 30;
-        FlurryAgent.Instance.logEvent(((string)("Entered Result Scene")));
+        FlurryAgent.Instance.logEvent("Entered Result Scene");
         screen_init ();
         my_xpos1 = (int)((UnityEngine.Screen.width - 774 * ratiox) / 2 + 50 * ratiox);
         my_xpos2 = (int)((UnityEngine.Screen.width - 774 * ratiox) / 2 + 50 * ratiox);
@@ -388,76 +388,76 @@ public class ResultScript : UnityEngine.MonoBehaviour
         PlayerScript.achievementScore = PlayerScript.playerScore;
         ObjectiveInitializer ();
         ObjectiveProcessing ();
-        UnityEngine.Debug.Log(((object)("active objectives are: " + ResultScript.activeObj[0] + ", " + ResultScript.activeObj[1] + ", " + ResultScript.activeObj[2])));
+        UnityEngine.Debug.Log("active objectives are: " + ResultScript.activeObj[0] + ", " + ResultScript.activeObj[1] + ", " + ResultScript.activeObj[2]);
         if(PlayerScript.playerScore > 30000)
         {
-            FlurryAgent.Instance.logEvent(((string)("Score > 30000")));
+            FlurryAgent.Instance.logEvent("Score > 30000");
         }
         else
         {
             if(PlayerScript.playerScore > 20000)
             {
-                FlurryAgent.Instance.logEvent(((string)("Score > 20000")));
+                FlurryAgent.Instance.logEvent("Score > 20000");
             }
             else
             {
                 if(PlayerScript.playerScore > 10000)
                 {
-                    FlurryAgent.Instance.logEvent(((string)("Score > 10000")));
+                    FlurryAgent.Instance.logEvent("Score > 10000");
                 }
                 else
                 {
                     if(PlayerScript.playerScore > 5000)
                     {
-                        FlurryAgent.Instance.logEvent(((string)("Score > 5000")));
+                        FlurryAgent.Instance.logEvent("Score > 5000");
                     }
                     else
                     {
                         if(PlayerScript.playerScore > 2000)
                         {
-                            FlurryAgent.Instance.logEvent(((string)("Score > 2000")));
+                            FlurryAgent.Instance.logEvent("Score > 2000");
                         }
                         else
                         {
                             if(PlayerScript.playerScore > 1000)
                             {
-                                FlurryAgent.Instance.logEvent(((string)("Score > 1000")));
+                                FlurryAgent.Instance.logEvent("Score > 1000");
                             }
                             else
                             {
                                 if(PlayerScript.playerScore > 500)
                                 {
-                                    FlurryAgent.Instance.logEvent(((string)("Score > 500")));
+                                    FlurryAgent.Instance.logEvent("Score > 500");
                                 }
                                 else
                                 {
                                     if(PlayerScript.playerScore > 200)
                                     {
-                                        FlurryAgent.Instance.logEvent(((string)("Score > 200")));
+                                        FlurryAgent.Instance.logEvent("Score > 200");
                                     }
                                     else
                                     {
                                         if(PlayerScript.playerScore > 100)
                                         {
-                                            FlurryAgent.Instance.logEvent(((string)("Score > 100")));
+                                            FlurryAgent.Instance.logEvent("Score > 100");
                                         }
                                         else
                                         {
                                             if(PlayerScript.playerScore > 50)
                                             {
-                                                FlurryAgent.Instance.logEvent(((string)("Score > 50")));
+                                                FlurryAgent.Instance.logEvent("Score > 50");
                                             }
                                             else
                                             {
                                                 if(PlayerScript.playerScore > 10)
                                                 {
-                                                    FlurryAgent.Instance.logEvent(((string)("Score > 10")));
+                                                    FlurryAgent.Instance.logEvent("Score > 10");
                                                 }
                                                 else
                                                 {
                                                     if(PlayerScript.playerScore > 0)
                                                     {
-                                                        FlurryAgent.Instance.logEvent(((string)("Score < 10")));
+                                                        FlurryAgent.Instance.logEvent("Score < 10");
                                                     }
                                                 }
                                             }
@@ -606,7 +606,7 @@ public class ResultScript : UnityEngine.MonoBehaviour
 
     public virtual IEnumerator button_fb ()
     {
-        FlurryAgent.Instance.logEvent(((string)("Result Screen Facebook Button")));
+        FlurryAgent.Instance.logEvent("Result Screen Facebook Button");
         audio.PlayOneShot(buttonClickSound);
         sampleButtonTexture = facebookButtonTexture;
         facebookButtonTexture = facebookButtonTexture2;
@@ -622,13 +622,13 @@ public class ResultScript : UnityEngine.MonoBehaviour
 
     public virtual IEnumerator button_twitter ()
     {
-        FlurryAgent.Instance.logEvent(((string)("Result Screen Twitter Button")));
+        FlurryAgent.Instance.logEvent("Result Screen Twitter Button");
         audio.PlayOneShot(buttonClickSound);
         sampleButtonTexture = twitterButtonTexture;
         twitterButtonTexture = twitterButtonTexture2;
         yield return new UnityEngine.WaitForEndOfFrame ();
         twitterButtonTexture = sampleButtonTexture;
-        UnityEngine.Application.OpenURL(((string)("http://twitter.com/examplegames")));
+        UnityEngine.Application.OpenURL("http://twitter.com/examplegames");
     }
 
     public virtual void BonusProcess ()
@@ -755,235 +755,235 @@ public class ResultScript : UnityEngine.MonoBehaviour
         // objective index stored in PlayerPrefs. Inserting or reordering entries changes which
         // objective every saved index refers to. New entries belong before the trailing Ob_Null
         // padding.
-        Objectives.Push(((object)(ObjectiveType.PS_SS)));
-        ObjectiveLimit.Push(((object)(100)));
-        Objectives.Push(((object)(ObjectiveType.Time_SS)));
-        ObjectiveLimit.Push(((object)(1)));
-        Objectives.Push(((object)(ObjectiveType.PS_LT)));
-        ObjectiveLimit.Push(((object)(1000)));
-        Objectives.Push(((object)(ObjectiveType.CL_SS)));
-        ObjectiveLimit.Push(((object)(3)));
-        Objectives.Push(((object)(ObjectiveType.PS_SS)));
-        ObjectiveLimit.Push(((object)(200)));
-        Objectives.Push(((object)(ObjectiveType.GL_SS)));
-        ObjectiveLimit.Push(((object)(1)));
-        Objectives.Push(((object)(ObjectiveType.Time_SS)));
-        ObjectiveLimit.Push(((object)(2)));
-        Objectives.Push(((object)(ObjectiveType.SF_SS)));
-        ObjectiveLimit.Push(((object)(5)));
-        Objectives.Push(((object)(ObjectiveType.Combos_SS)));
-        ObjectiveLimit.Push(((object)(5)));
-        Objectives.Push(((object)(ObjectiveType.Time_LT)));
-        ObjectiveLimit.Push(((object)(30)));
-        Objectives.Push(((object)(ObjectiveType.CL_SS)));
-        ObjectiveLimit.Push(((object)(5)));
-        Objectives.Push(((object)(ObjectiveType.GL_SS)));
-        ObjectiveLimit.Push(((object)(2)));
-        Objectives.Push(((object)(ObjectiveType.PS_SS)));
-        ObjectiveLimit.Push(((object)(500)));
-        Objectives.Push(((object)(ObjectiveType.PS_LT)));
-        ObjectiveLimit.Push(((object)(5000)));
-        Objectives.Push(((object)(ObjectiveType.Time_LT)));
-        ObjectiveLimit.Push(((object)(120)));
-        Objectives.Push(((object)(ObjectiveType.Combos_SS)));
-        ObjectiveLimit.Push(((object)(10)));
-        Objectives.Push(((object)(ObjectiveType.CL_SS)));
-        ObjectiveLimit.Push(((object)(10)));
-        Objectives.Push(((object)(ObjectiveType.RM_NFL)));
-        ObjectiveLimit.Push(((object)(3)));
-        Objectives.Push(((object)(ObjectiveType.SF_SS)));
-        ObjectiveLimit.Push(((object)(10)));
-        Objectives.Push(((object)(ObjectiveType.SF_LT)));
-        ObjectiveLimit.Push(((object)(50)));
-        Objectives.Push(((object)(ObjectiveType.SM_SS)));
-        ObjectiveLimit.Push(((object)(5)));
-        Objectives.Push(((object)(ObjectiveType.Time_SS)));
-        ObjectiveLimit.Push(((object)(5)));
-        Objectives.Push(((object)(ObjectiveType.GL_SS)));
-        ObjectiveLimit.Push(((object)(4)));
-        Objectives.Push(((object)(ObjectiveType.WC_Score)));
-        ObjectiveLimit.Push(((object)(100)));
-        Objectives.Push(((object)(ObjectiveType.EF_Week)));
-        ObjectiveLimit.Push(((object)(10000)));
-        Objectives.Push(((object)(ObjectiveType.PS_SS)));
-        ObjectiveLimit.Push(((object)(1000)));
-        Objectives.Push(((object)(ObjectiveType.PS_LT)));
-        ObjectiveLimit.Push(((object)(25000)));
-        Objectives.Push(((object)(ObjectiveType.Combos_SS)));
-        ObjectiveLimit.Push(((object)(20)));
-        Objectives.Push(((object)(ObjectiveType.SF_SS)));
-        ObjectiveLimit.Push(((object)(20)));
-        Objectives.Push(((object)(ObjectiveType.SF_LT)));
-        ObjectiveLimit.Push(((object)(500)));
-        Objectives.Push(((object)(ObjectiveType.BC_SS)));
-        ObjectiveLimit.Push(((object)(10)));
-        Objectives.Push(((object)(ObjectiveType.GL_SS)));
-        ObjectiveLimit.Push(((object)(10)));
-        Objectives.Push(((object)(ObjectiveType.CL_SS)));
-        ObjectiveLimit.Push(((object)(20)));
-        Objectives.Push(((object)(ObjectiveType.EF_DM)));
-        ObjectiveLimit.Push(((object)(50)));
-        Objectives.Push(((object)(ObjectiveType.PS_SS)));
-        ObjectiveLimit.Push(((object)(2000)));
-        Objectives.Push(((object)(ObjectiveType.Time_SS)));
-        ObjectiveLimit.Push(((object)(10)));
-        Objectives.Push(((object)(ObjectiveType.PS_LT)));
-        ObjectiveLimit.Push(((object)(100000)));
-        Objectives.Push(((object)(ObjectiveType.Time_LT)));
-        ObjectiveLimit.Push(((object)(500)));
-        Objectives.Push(((object)(ObjectiveType.Combos_SS)));
-        ObjectiveLimit.Push(((object)(50)));
-        Objectives.Push(((object)(ObjectiveType.SF_SS)));
-        ObjectiveLimit.Push(((object)(50)));
-        Objectives.Push(((object)(ObjectiveType.CL_SS)));
-        ObjectiveLimit.Push(((object)(50)));
-        Objectives.Push(((object)(ObjectiveType.RM_NFL)));
-        ObjectiveLimit.Push(((object)(10)));
-        Objectives.Push(((object)(ObjectiveType.SF_LT)));
-        ObjectiveLimit.Push(((object)(1000)));
-        Objectives.Push(((object)(ObjectiveType.PS_SS)));
-        ObjectiveLimit.Push(((object)(5000)));
-        Objectives.Push(((object)(ObjectiveType.PS_LT)));
-        ObjectiveLimit.Push(((object)(500000)));
-        Objectives.Push(((object)(ObjectiveType.Time_SS)));
-        ObjectiveLimit.Push(((object)(20)));
-        Objectives.Push(((object)(ObjectiveType.Time_LT)));
-        ObjectiveLimit.Push(((object)(1000)));
-        Objectives.Push(((object)(ObjectiveType.EF_DM)));
-        ObjectiveLimit.Push(((object)(100)));
-        Objectives.Push(((object)(ObjectiveType.Combos_SS)));
-        ObjectiveLimit.Push(((object)(100)));
-        Objectives.Push(((object)(ObjectiveType.PS_SS)));
-        ObjectiveLimit.Push(((object)(10000)));
-        Objectives.Push(((object)(ObjectiveType.PS_LT)));
-        ObjectiveLimit.Push(((object)(1000000)));
-        Objectives.Push(((object)(ObjectiveType.SM_SS)));
-        ObjectiveLimit.Push(((object)(10)));
-        Objectives.Push(((object)(ObjectiveType.WC_Score)));
-        ObjectiveLimit.Push(((object)(500)));
+        Objectives.Push(ObjectiveType.PS_SS);
+        ObjectiveLimit.Push(100);
+        Objectives.Push(ObjectiveType.Time_SS);
+        ObjectiveLimit.Push(1);
+        Objectives.Push(ObjectiveType.PS_LT);
+        ObjectiveLimit.Push(1000);
+        Objectives.Push(ObjectiveType.CL_SS);
+        ObjectiveLimit.Push(3);
+        Objectives.Push(ObjectiveType.PS_SS);
+        ObjectiveLimit.Push(200);
+        Objectives.Push(ObjectiveType.GL_SS);
+        ObjectiveLimit.Push(1);
+        Objectives.Push(ObjectiveType.Time_SS);
+        ObjectiveLimit.Push(2);
+        Objectives.Push(ObjectiveType.SF_SS);
+        ObjectiveLimit.Push(5);
+        Objectives.Push(ObjectiveType.Combos_SS);
+        ObjectiveLimit.Push(5);
+        Objectives.Push(ObjectiveType.Time_LT);
+        ObjectiveLimit.Push(30);
+        Objectives.Push(ObjectiveType.CL_SS);
+        ObjectiveLimit.Push(5);
+        Objectives.Push(ObjectiveType.GL_SS);
+        ObjectiveLimit.Push(2);
+        Objectives.Push(ObjectiveType.PS_SS);
+        ObjectiveLimit.Push(500);
+        Objectives.Push(ObjectiveType.PS_LT);
+        ObjectiveLimit.Push(5000);
+        Objectives.Push(ObjectiveType.Time_LT);
+        ObjectiveLimit.Push(120);
+        Objectives.Push(ObjectiveType.Combos_SS);
+        ObjectiveLimit.Push(10);
+        Objectives.Push(ObjectiveType.CL_SS);
+        ObjectiveLimit.Push(10);
+        Objectives.Push(ObjectiveType.RM_NFL);
+        ObjectiveLimit.Push(3);
+        Objectives.Push(ObjectiveType.SF_SS);
+        ObjectiveLimit.Push(10);
+        Objectives.Push(ObjectiveType.SF_LT);
+        ObjectiveLimit.Push(50);
+        Objectives.Push(ObjectiveType.SM_SS);
+        ObjectiveLimit.Push(5);
+        Objectives.Push(ObjectiveType.Time_SS);
+        ObjectiveLimit.Push(5);
+        Objectives.Push(ObjectiveType.GL_SS);
+        ObjectiveLimit.Push(4);
+        Objectives.Push(ObjectiveType.WC_Score);
+        ObjectiveLimit.Push(100);
+        Objectives.Push(ObjectiveType.EF_Week);
+        ObjectiveLimit.Push(10000);
+        Objectives.Push(ObjectiveType.PS_SS);
+        ObjectiveLimit.Push(1000);
+        Objectives.Push(ObjectiveType.PS_LT);
+        ObjectiveLimit.Push(25000);
+        Objectives.Push(ObjectiveType.Combos_SS);
+        ObjectiveLimit.Push(20);
+        Objectives.Push(ObjectiveType.SF_SS);
+        ObjectiveLimit.Push(20);
+        Objectives.Push(ObjectiveType.SF_LT);
+        ObjectiveLimit.Push(500);
+        Objectives.Push(ObjectiveType.BC_SS);
+        ObjectiveLimit.Push(10);
+        Objectives.Push(ObjectiveType.GL_SS);
+        ObjectiveLimit.Push(10);
+        Objectives.Push(ObjectiveType.CL_SS);
+        ObjectiveLimit.Push(20);
+        Objectives.Push(ObjectiveType.EF_DM);
+        ObjectiveLimit.Push(50);
+        Objectives.Push(ObjectiveType.PS_SS);
+        ObjectiveLimit.Push(2000);
+        Objectives.Push(ObjectiveType.Time_SS);
+        ObjectiveLimit.Push(10);
+        Objectives.Push(ObjectiveType.PS_LT);
+        ObjectiveLimit.Push(100000);
+        Objectives.Push(ObjectiveType.Time_LT);
+        ObjectiveLimit.Push(500);
+        Objectives.Push(ObjectiveType.Combos_SS);
+        ObjectiveLimit.Push(50);
+        Objectives.Push(ObjectiveType.SF_SS);
+        ObjectiveLimit.Push(50);
+        Objectives.Push(ObjectiveType.CL_SS);
+        ObjectiveLimit.Push(50);
+        Objectives.Push(ObjectiveType.RM_NFL);
+        ObjectiveLimit.Push(10);
+        Objectives.Push(ObjectiveType.SF_LT);
+        ObjectiveLimit.Push(1000);
+        Objectives.Push(ObjectiveType.PS_SS);
+        ObjectiveLimit.Push(5000);
+        Objectives.Push(ObjectiveType.PS_LT);
+        ObjectiveLimit.Push(500000);
+        Objectives.Push(ObjectiveType.Time_SS);
+        ObjectiveLimit.Push(20);
+        Objectives.Push(ObjectiveType.Time_LT);
+        ObjectiveLimit.Push(1000);
+        Objectives.Push(ObjectiveType.EF_DM);
+        ObjectiveLimit.Push(100);
+        Objectives.Push(ObjectiveType.Combos_SS);
+        ObjectiveLimit.Push(100);
+        Objectives.Push(ObjectiveType.PS_SS);
+        ObjectiveLimit.Push(10000);
+        Objectives.Push(ObjectiveType.PS_LT);
+        ObjectiveLimit.Push(1000000);
+        Objectives.Push(ObjectiveType.SM_SS);
+        ObjectiveLimit.Push(10);
+        Objectives.Push(ObjectiveType.WC_Score);
+        ObjectiveLimit.Push(500);
         // The three Ob_Null entries pad the end of the table. They never complete and never count
         // as duplicates in isObjectiveSame.
-        Objectives.Push(((object)(ObjectiveType.Ob_Null)));
-        ObjectiveLimit.Push(((object)(0)));
-        Objectives.Push(((object)(ObjectiveType.Ob_Null)));
-        ObjectiveLimit.Push(((object)(0)));
-        Objectives.Push(((object)(ObjectiveType.Ob_Null)));
-        ObjectiveLimit.Push(((object)(0)));
+        Objectives.Push(ObjectiveType.Ob_Null);
+        ObjectiveLimit.Push(0);
+        Objectives.Push(ObjectiveType.Ob_Null);
+        ObjectiveLimit.Push(0);
+        Objectives.Push(ObjectiveType.Ob_Null);
+        ObjectiveLimit.Push(0);
         // Names and descriptions are indexed by the same objective index as Objectives, so each
         // name and description pair must stay in the same order as the entries pushed above.
-        ObjectiveNames.Push(((object)("Tin Scorer")));
-        ObjectiveDescs.Push(((object)("Score 100 in a go")));
-        ObjectiveNames.Push(((object)("Novice Surviver")));
-        ObjectiveDescs.Push(((object)("Survive for 1 minute")));
-        ObjectiveNames.Push(((object)("1K Club")));
-        ObjectiveDescs.Push(((object)("Score 1000 in total")));
-        ObjectiveNames.Push(((object)("Glider Combo Level")));
-        ObjectiveDescs.Push(((object)("Reach Combo Level 3")));
-        ObjectiveNames.Push(((object)("Bronze  Scorer")));
-        ObjectiveDescs.Push(((object)("Score 200 in a go")));
-        ObjectiveNames.Push(((object)("Death Cheater")));
-        ObjectiveDescs.Push(((object)("Gain 1 life in a game")));
-        ObjectiveNames.Push(((object)("Colt Surviver")));
-        ObjectiveDescs.Push(((object)("Survive for 2 minutes")));
-        ObjectiveNames.Push(((object)("Ant Adventurer")));
-        ObjectiveDescs.Push(((object)("5 Mojo Foods in a go")));
-        ObjectiveNames.Push(((object)("Combo Pygmy")));
-        ObjectiveDescs.Push(((object)("5 combos in a go")));
-        ObjectiveNames.Push(((object)("Khaulal Fan")));
-        ObjectiveDescs.Push(((object)("Spend 30 minutes in total")));
-        ObjectiveNames.Push(((object)("AirPlane Combo Level")));
-        ObjectiveDescs.Push(((object)("Reach Combo Level 5")));
-        ObjectiveNames.Push(((object)("Amatuer Death Cheater")));
-        ObjectiveDescs.Push(((object)("Gain 2 lives in a game")));
-        ObjectiveNames.Push(((object)("Iron Scorer")));
-        ObjectiveDescs.Push(((object)("Score 500 in a go")));
-        ObjectiveNames.Push(((object)("5K Club")));
-        ObjectiveDescs.Push(((object)("Score 5000 in total")));
-        ObjectiveNames.Push(((object)("Super Khaulal Fan")));
-        ObjectiveDescs.Push(((object)("Spend 120 minutes in total")));
-        ObjectiveNames.Push(((object)("Combo Dwarf")));
-        ObjectiveDescs.Push(((object)("10 combos in a go")));
-        ObjectiveNames.Push(((object)("Missile Combo Level")));
-        ObjectiveDescs.Push(((object)("Reach Combo Level 10")));
-        ObjectiveNames.Push(((object)("Crazy Hamster")));
-        ObjectiveDescs.Push(((object)("3 Reverse without losing food")));
-        ObjectiveNames.Push(((object)("Mole Adventurer")));
-        ObjectiveDescs.Push(((object)("10 Mojo Foods in a go")));
-        ObjectiveNames.Push(((object)("Mojo Level 1")));
-        ObjectiveDescs.Push(((object)("50 Mojo Foods in total")));
-        ObjectiveNames.Push(((object)("Snail")));
-        ObjectiveDescs.Push(((object)("5 slows in a game")));
-        ObjectiveNames.Push(((object)("Amateur Surviver")));
-        ObjectiveDescs.Push(((object)("Survive for 5 minutes")));
-        ObjectiveNames.Push(((object)("Expert Death Cheater")));
-        ObjectiveDescs.Push(((object)("Gain 4 lives in a game")));
-        ObjectiveNames.Push(((object)("Inner Peace")));
-        ObjectiveDescs.Push(((object)("Score 100 without combos")));
-        ObjectiveNames.Push(((object)("Frequent Eater")));
-        ObjectiveDescs.Push(((object)("10000 foods in a week")));
-        ObjectiveNames.Push(((object)("Silver Scorer")));
-        ObjectiveDescs.Push(((object)("Score 1000 in a game")));
-        ObjectiveNames.Push(((object)("25K Club")));
-        ObjectiveDescs.Push(((object)("Score 25000 in total")));
-        ObjectiveNames.Push(((object)("Combo Man")));
-        ObjectiveDescs.Push(((object)("20 combos in a game")));
-        ObjectiveNames.Push(((object)("Elephant Adventurer")));
-        ObjectiveDescs.Push(((object)("20 Mojo Foods in a go")));
-        ObjectiveNames.Push(((object)("Mojo Level 2")));
-        ObjectiveDescs.Push(((object)("500 Mojo Foods in total")));
-        ObjectiveNames.Push(((object)("Burger Crazy")));
-        ObjectiveDescs.Push(((object)("10 Burger Combos")));
-        ObjectiveNames.Push(((object)("Assassin Death Cheater")));
-        ObjectiveDescs.Push(((object)("Gain 10 lives in a game")));
-        ObjectiveNames.Push(((object)("Rocket Combo Level")));
-        ObjectiveDescs.Push(((object)("Reach Combo Level 20")));
-        ObjectiveNames.Push(((object)("Batman")));
-        ObjectiveDescs.Push(((object)("50 foods in Dark Mode")));
-        ObjectiveNames.Push(((object)("Gold Scorer")));
-        ObjectiveDescs.Push(((object)("Score 2000 in a go")));
-        ObjectiveNames.Push(((object)("Advanced Surviver")));
-        ObjectiveDescs.Push(((object)("Survive for 10 minutes")));
-        ObjectiveNames.Push(((object)("100K Club")));
-        ObjectiveDescs.Push(((object)("Score 100000 in total")));
-        ObjectiveNames.Push(((object)("HardCore Khaulal Fan")));
-        ObjectiveDescs.Push(((object)("Spend 500 minutes in total")));
-        ObjectiveNames.Push(((object)("Combo Assassin")));
-        ObjectiveDescs.Push(((object)("50 combos in a game")));
-        ObjectiveNames.Push(((object)("Dino Adventurer")));
-        ObjectiveDescs.Push(((object)("50 Mojo Foods in a go")));
-        ObjectiveNames.Push(((object)("Meteor Combo Level")));
-        ObjectiveDescs.Push(((object)("Reach Combo Level 50")));
-        ObjectiveNames.Push(((object)("Super Crazy Hamster")));
-        ObjectiveDescs.Push(((object)("10 Reverse without losing food")));
-        ObjectiveNames.Push(((object)("Mojo Level 3")));
-        ObjectiveDescs.Push(((object)("1000 Mojo Foods in total")));
-        ObjectiveNames.Push(((object)("Platinum Scorer")));
-        ObjectiveDescs.Push(((object)("Score 5000 in a game")));
-        ObjectiveNames.Push(((object)("500K Club")));
-        ObjectiveDescs.Push(((object)("Score 500000 in total")));
-        ObjectiveNames.Push(((object)("Expert Surviver")));
-        ObjectiveDescs.Push(((object)("Survive for 20 minutes")));
-        ObjectiveNames.Push(((object)("Epic Khaulal Fan")));
-        ObjectiveDescs.Push(((object)("Spend 1000 minutes in total")));
-        ObjectiveNames.Push(((object)("Dark Lord")));
-        ObjectiveDescs.Push(((object)("100 foods in Dark Mode")));
-        ObjectiveNames.Push(((object)("Combo Giant")));
-        ObjectiveDescs.Push(((object)("100 combos in a game")));
-        ObjectiveNames.Push(((object)("Diamond Scorer")));
-        ObjectiveDescs.Push(((object)("Score 10000 in a game")));
-        ObjectiveNames.Push(((object)("Millionaire Club")));
-        ObjectiveDescs.Push(((object)("Score 1000000 in total")));
-        ObjectiveNames.Push(((object)("Lazy Turtle")));
-        ObjectiveDescs.Push(((object)("10 slows in a game")));
-        ObjectiveNames.Push(((object)("Divine Inner Peace")));
-        ObjectiveDescs.Push(((object)("Score 500 without combos")));
+        ObjectiveNames.Push("Tin Scorer");
+        ObjectiveDescs.Push("Score 100 in a go");
+        ObjectiveNames.Push("Novice Surviver");
+        ObjectiveDescs.Push("Survive for 1 minute");
+        ObjectiveNames.Push("1K Club");
+        ObjectiveDescs.Push("Score 1000 in total");
+        ObjectiveNames.Push("Glider Combo Level");
+        ObjectiveDescs.Push("Reach Combo Level 3");
+        ObjectiveNames.Push("Bronze  Scorer");
+        ObjectiveDescs.Push("Score 200 in a go");
+        ObjectiveNames.Push("Death Cheater");
+        ObjectiveDescs.Push("Gain 1 life in a game");
+        ObjectiveNames.Push("Colt Surviver");
+        ObjectiveDescs.Push("Survive for 2 minutes");
+        ObjectiveNames.Push("Ant Adventurer");
+        ObjectiveDescs.Push("5 Mojo Foods in a go");
+        ObjectiveNames.Push("Combo Pygmy");
+        ObjectiveDescs.Push("5 combos in a go");
+        ObjectiveNames.Push("Khaulal Fan");
+        ObjectiveDescs.Push("Spend 30 minutes in total");
+        ObjectiveNames.Push("AirPlane Combo Level");
+        ObjectiveDescs.Push("Reach Combo Level 5");
+        ObjectiveNames.Push("Amatuer Death Cheater");
+        ObjectiveDescs.Push("Gain 2 lives in a game");
+        ObjectiveNames.Push("Iron Scorer");
+        ObjectiveDescs.Push("Score 500 in a go");
+        ObjectiveNames.Push("5K Club");
+        ObjectiveDescs.Push("Score 5000 in total");
+        ObjectiveNames.Push("Super Khaulal Fan");
+        ObjectiveDescs.Push("Spend 120 minutes in total");
+        ObjectiveNames.Push("Combo Dwarf");
+        ObjectiveDescs.Push("10 combos in a go");
+        ObjectiveNames.Push("Missile Combo Level");
+        ObjectiveDescs.Push("Reach Combo Level 10");
+        ObjectiveNames.Push("Crazy Hamster");
+        ObjectiveDescs.Push("3 Reverse without losing food");
+        ObjectiveNames.Push("Mole Adventurer");
+        ObjectiveDescs.Push("10 Mojo Foods in a go");
+        ObjectiveNames.Push("Mojo Level 1");
+        ObjectiveDescs.Push("50 Mojo Foods in total");
+        ObjectiveNames.Push("Snail");
+        ObjectiveDescs.Push("5 slows in a game");
+        ObjectiveNames.Push("Amateur Surviver");
+        ObjectiveDescs.Push("Survive for 5 minutes");
+        ObjectiveNames.Push("Expert Death Cheater");
+        ObjectiveDescs.Push("Gain 4 lives in a game");
+        ObjectiveNames.Push("Inner Peace");
+        ObjectiveDescs.Push("Score 100 without combos");
+        ObjectiveNames.Push("Frequent Eater");
+        ObjectiveDescs.Push("10000 foods in a week");
+        ObjectiveNames.Push("Silver Scorer");
+        ObjectiveDescs.Push("Score 1000 in a game");
+        ObjectiveNames.Push("25K Club");
+        ObjectiveDescs.Push("Score 25000 in total");
+        ObjectiveNames.Push("Combo Man");
+        ObjectiveDescs.Push("20 combos in a game");
+        ObjectiveNames.Push("Elephant Adventurer");
+        ObjectiveDescs.Push("20 Mojo Foods in a go");
+        ObjectiveNames.Push("Mojo Level 2");
+        ObjectiveDescs.Push("500 Mojo Foods in total");
+        ObjectiveNames.Push("Burger Crazy");
+        ObjectiveDescs.Push("10 Burger Combos");
+        ObjectiveNames.Push("Assassin Death Cheater");
+        ObjectiveDescs.Push("Gain 10 lives in a game");
+        ObjectiveNames.Push("Rocket Combo Level");
+        ObjectiveDescs.Push("Reach Combo Level 20");
+        ObjectiveNames.Push("Batman");
+        ObjectiveDescs.Push("50 foods in Dark Mode");
+        ObjectiveNames.Push("Gold Scorer");
+        ObjectiveDescs.Push("Score 2000 in a go");
+        ObjectiveNames.Push("Advanced Surviver");
+        ObjectiveDescs.Push("Survive for 10 minutes");
+        ObjectiveNames.Push("100K Club");
+        ObjectiveDescs.Push("Score 100000 in total");
+        ObjectiveNames.Push("HardCore Khaulal Fan");
+        ObjectiveDescs.Push("Spend 500 minutes in total");
+        ObjectiveNames.Push("Combo Assassin");
+        ObjectiveDescs.Push("50 combos in a game");
+        ObjectiveNames.Push("Dino Adventurer");
+        ObjectiveDescs.Push("50 Mojo Foods in a go");
+        ObjectiveNames.Push("Meteor Combo Level");
+        ObjectiveDescs.Push("Reach Combo Level 50");
+        ObjectiveNames.Push("Super Crazy Hamster");
+        ObjectiveDescs.Push("10 Reverse without losing food");
+        ObjectiveNames.Push("Mojo Level 3");
+        ObjectiveDescs.Push("1000 Mojo Foods in total");
+        ObjectiveNames.Push("Platinum Scorer");
+        ObjectiveDescs.Push("Score 5000 in a game");
+        ObjectiveNames.Push("500K Club");
+        ObjectiveDescs.Push("Score 500000 in total");
+        ObjectiveNames.Push("Expert Surviver");
+        ObjectiveDescs.Push("Survive for 20 minutes");
+        ObjectiveNames.Push("Epic Khaulal Fan");
+        ObjectiveDescs.Push("Spend 1000 minutes in total");
+        ObjectiveNames.Push("Dark Lord");
+        ObjectiveDescs.Push("100 foods in Dark Mode");
+        ObjectiveNames.Push("Combo Giant");
+        ObjectiveDescs.Push("100 combos in a game");
+        ObjectiveNames.Push("Diamond Scorer");
+        ObjectiveDescs.Push("Score 10000 in a game");
+        ObjectiveNames.Push("Millionaire Club");
+        ObjectiveDescs.Push("Score 1000000 in total");
+        ObjectiveNames.Push("Lazy Turtle");
+        ObjectiveDescs.Push("10 slows in a game");
+        ObjectiveNames.Push("Divine Inner Peace");
+        ObjectiveDescs.Push("Score 500 without combos");
         // The three padding entries have empty names and descriptions.
-        ObjectiveNames.Push(((object)("")));
-        ObjectiveDescs.Push(((object)("")));
-        ObjectiveNames.Push(((object)("")));
-        ObjectiveDescs.Push(((object)("")));
-        ObjectiveNames.Push(((object)("")));
-        ObjectiveDescs.Push(((object)("")));
+        ObjectiveNames.Push("");
+        ObjectiveDescs.Push("");
+        ObjectiveNames.Push("");
+        ObjectiveDescs.Push("");
+        ObjectiveNames.Push("");
+        ObjectiveDescs.Push("");
     }
 
     public static int getLevel ()
@@ -1008,20 +1008,18 @@ public class ResultScript : UnityEngine.MonoBehaviour
 
     public virtual string ObjectiveName (int ObjNo)
     {
-        object o = ObjectiveNames[ObjNo];
-        return (string)((string)((o) is string ? (string)o : (string)Boo.Lang.Runtime.RuntimeServices.Coerce(o, typeof(string))));
+        return (string)ObjectiveNames[ObjNo];
     }
 
     public virtual string ObjectiveDesc (int ObjNo)
     {
-        object o = ObjectiveDescs[ObjNo];
-        return (string)((string)((o) is string ? (string)o : (string)Boo.Lang.Runtime.RuntimeServices.Coerce(o, typeof(string))));
+        return (string)ObjectiveDescs[ObjNo];
     }
 
     public virtual int ObjectivePercent (int ObjNo)
     {
         ObjectiveType Type = (ObjectiveType)Objectives[ObjNo];
-        int limit = Boo.Lang.Runtime.RuntimeServices.UnboxInt32(((object)(ObjectiveLimit[ObjNo])));
+        int limit = Boo.Lang.Runtime.RuntimeServices.UnboxInt32(ObjectiveLimit[ObjNo]);
         int percent = 0;
         if(Type == ObjectiveType.PS_LT)
         {
@@ -1080,7 +1078,7 @@ public class ResultScript : UnityEngine.MonoBehaviour
     public virtual bool isObjectiveComplete (int objectiveNo)
     {
         ObjectiveType Type = (ObjectiveType)Objectives[objectiveNo];
-        int limit = Boo.Lang.Runtime.RuntimeServices.UnboxInt32(((object)(ObjectiveLimit[objectiveNo])));
+        int limit = Boo.Lang.Runtime.RuntimeServices.UnboxInt32(ObjectiveLimit[objectiveNo]);
         // Evaluates the objective at this index against its limit. Ob_Null entries always evaluate
         // to false, so the three trailing padding slots can never be completed. Types ending in
         // _SS compare against this round's PlayerScript values. PS_LT, Time_LT, SF_LT, HS_WB and
@@ -1116,7 +1114,7 @@ public class ResultScript : UnityEngine.MonoBehaviour
         final_percentage3 = ObjectivePercent(current_challenge3);
         if(isObjectiveComplete(ResultScript.activeObj[0]))
         {
-            UnityEngine.Debug.Log(((object)((string)("achievement no. is " + ResultScript.activeObj[0]))));
+            UnityEngine.Debug.Log("achievement no. is " + ResultScript.activeObj[0]);
             // Achievement ids sent online are one-based, while the objective indices here are
             // zero-based.
             FBModules.PostAchievement(ResultScript.activeObj[0] + 1);
@@ -1133,7 +1131,7 @@ public class ResultScript : UnityEngine.MonoBehaviour
 
         if(isObjectiveComplete(ResultScript.activeObj[1]))
         {
-            UnityEngine.Debug.Log(((object)((string)("achievement no. is " + ResultScript.activeObj[1]))));
+            UnityEngine.Debug.Log("achievement no. is " + ResultScript.activeObj[1]);
             FBModules.PostAchievement(ResultScript.activeObj[1] + 1);
             ResultScript.activeObj[1] = ObjectiveGenerator(ResultScript.activeObj[1], 1);
             new_challenge2 = ResultScript.activeObj[1];
@@ -1143,7 +1141,7 @@ public class ResultScript : UnityEngine.MonoBehaviour
 
         if(isObjectiveComplete(ResultScript.activeObj[2]))
         {
-            UnityEngine.Debug.Log(((object)((string)("achievement no. is " + ResultScript.activeObj[2]))));
+            UnityEngine.Debug.Log("achievement no. is " + ResultScript.activeObj[2]);
             FBModules.PostAchievement(ResultScript.activeObj[2] + 1);
             ResultScript.activeObj[2] = ObjectiveGenerator(ResultScript.activeObj[2], 2);
             new_challenge3 = ResultScript.activeObj[2];
@@ -1189,127 +1187,127 @@ public class ResultScript : UnityEngine.MonoBehaviour
         // Only levels 1 through 21 have an event. Higher levels are not logged.
         if(final_level == 1)
         {
-            FlurryAgent.Instance.logEvent(((string)("Level 1")));
+            FlurryAgent.Instance.logEvent("Level 1");
         }
         else
         {
             if(final_level == 2)
             {
-                FlurryAgent.Instance.logEvent(((string)("Level 2")));
+                FlurryAgent.Instance.logEvent("Level 2");
             }
             else
             {
                 if(final_level == 3)
                 {
-                    FlurryAgent.Instance.logEvent(((string)("Level 3")));
+                    FlurryAgent.Instance.logEvent("Level 3");
                 }
                 else
                 {
                     if(final_level == 4)
                     {
-                        FlurryAgent.Instance.logEvent(((string)("Level 4")));
+                        FlurryAgent.Instance.logEvent("Level 4");
                     }
                     else
                     {
                         if(final_level == 5)
                         {
-                            FlurryAgent.Instance.logEvent(((string)("Level 5")));
+                            FlurryAgent.Instance.logEvent("Level 5");
                         }
                         else
                         {
                             if(final_level == 6)
                             {
-                                FlurryAgent.Instance.logEvent(((string)("Level 6")));
+                                FlurryAgent.Instance.logEvent("Level 6");
                             }
                             else
                             {
                                 if(final_level == 7)
                                 {
-                                    FlurryAgent.Instance.logEvent(((string)("Level 7")));
+                                    FlurryAgent.Instance.logEvent("Level 7");
                                 }
                                 else
                                 {
                                     if(final_level == 8)
                                     {
-                                        FlurryAgent.Instance.logEvent(((string)("Level 8")));
+                                        FlurryAgent.Instance.logEvent("Level 8");
                                     }
                                     else
                                     {
                                         if(final_level == 9)
                                         {
-                                            FlurryAgent.Instance.logEvent(((string)("Level 9")));
+                                            FlurryAgent.Instance.logEvent("Level 9");
                                         }
                                         else
                                         {
                                             if(final_level == 10)
                                             {
-                                                FlurryAgent.Instance.logEvent(((string)("Level 10")));
+                                                FlurryAgent.Instance.logEvent("Level 10");
                                             }
                                             else
                                             {
                                                 if(final_level == 11)
                                                 {
-                                                    FlurryAgent.Instance.logEvent(((string)("Level 11")));
+                                                    FlurryAgent.Instance.logEvent("Level 11");
                                                 }
                                                 else
                                                 {
                                                     if(final_level == 12)
                                                     {
-                                                        FlurryAgent.Instance.logEvent(((string)("Level 12")));
+                                                        FlurryAgent.Instance.logEvent("Level 12");
                                                     }
                                                     else
                                                     {
                                                         if(final_level == 13)
                                                         {
-                                                            FlurryAgent.Instance.logEvent(((string)("Level 13")));
+                                                            FlurryAgent.Instance.logEvent("Level 13");
                                                         }
                                                         else
                                                         {
                                                             if(final_level == 14)
                                                             {
-                                                                FlurryAgent.Instance.logEvent(((string)("Level 14")));
+                                                                FlurryAgent.Instance.logEvent("Level 14");
                                                             }
                                                             else
                                                             {
                                                                 if(final_level == 15)
                                                                 {
-                                                                    FlurryAgent.Instance.logEvent(((string)("Level 15")));
+                                                                    FlurryAgent.Instance.logEvent("Level 15");
                                                                 }
                                                                 else
                                                                 {
                                                                     if(final_level == 16)
                                                                     {
-                                                                        FlurryAgent.Instance.logEvent(((string)("Level 16")));
+                                                                        FlurryAgent.Instance.logEvent("Level 16");
                                                                     }
                                                                     else
                                                                     {
                                                                         if(final_level == 17)
                                                                         {
-                                                                            FlurryAgent.Instance.logEvent(((string)("Level 17")));
+                                                                            FlurryAgent.Instance.logEvent("Level 17");
                                                                         }
                                                                         else
                                                                         {
                                                                             if(final_level == 18)
                                                                             {
-                                                                                FlurryAgent.Instance.logEvent(((string)("Level 18")));
+                                                                                FlurryAgent.Instance.logEvent("Level 18");
                                                                             }
                                                                             else
                                                                             {
                                                                                 if(final_level == 19)
                                                                                 {
-                                                                                    FlurryAgent.Instance.logEvent(((string)("Level 19")));
+                                                                                    FlurryAgent.Instance.logEvent("Level 19");
                                                                                 }
                                                                                 else
                                                                                 {
                                                                                     if(final_level == 20)
                                                                                     {
-                                                                                        FlurryAgent.Instance.logEvent(((string)("Level 20")));
+                                                                                        FlurryAgent.Instance.logEvent("Level 20");
                                                                                     }
                                                                                     else
                                                                                     {
                                                                                         if(final_level == 21)
                                                                                         {
-                                                                                            FlurryAgent.Instance.logEvent(((string)("Level 21")));
+                                                                                            FlurryAgent.Instance.logEvent("Level 21");
                                                                                         }
                                                                                     }
                                                                                 }
@@ -1411,13 +1409,13 @@ public class ResultScript : UnityEngine.MonoBehaviour
         // potion icons use fixed pixel sizes that are not scaled by ratiox.
         UnityEngine.GUILayout.BeginArea(new UnityEngine.Rect(0 * ratiox, UnityEngine.Screen.height - 130 * ratiox, 495 * ratiox, 121 * ratiox), currencyPanel);
         UnityEngine.GUILayout.BeginVertical(new UnityEngine.GUILayoutOption[]{});
-        UnityEngine.GUILayout.Label(((string)(string.Empty)), new UnityEngine.GUILayoutOption[]{UnityEngine.GUILayout.Width(495 * ratiox), UnityEngine.GUILayout.Height(25 * ratiox)});
+        UnityEngine.GUILayout.Label(string.Empty, new UnityEngine.GUILayoutOption[]{UnityEngine.GUILayout.Width(495 * ratiox), UnityEngine.GUILayout.Height(25 * ratiox)});
         UnityEngine.GUILayout.BeginHorizontal(new UnityEngine.GUILayoutOption[]{});
-        UnityEngine.GUILayout.Label(((string)(string.Empty)), new UnityEngine.GUILayoutOption[]{UnityEngine.GUILayout.Width(35 * ratiox)});
+        UnityEngine.GUILayout.Label(string.Empty, new UnityEngine.GUILayoutOption[]{UnityEngine.GUILayout.Width(35 * ratiox)});
         UnityEngine.GUILayout.Label(coinTexture, font8Style, new UnityEngine.GUILayoutOption[]{UnityEngine.GUILayout.Width(35), UnityEngine.GUILayout.Height(35)});
-        UnityEngine.GUILayout.Label(((string)((object)(string.Empty + PauseMenuScript.coinBalance))), font8Style, new UnityEngine.GUILayoutOption[]{UnityEngine.GUILayout.Width(80), UnityEngine.GUILayout.Height(49)});
+        UnityEngine.GUILayout.Label(string.Empty + PauseMenuScript.coinBalance, font8Style, new UnityEngine.GUILayoutOption[]{UnityEngine.GUILayout.Width(80), UnityEngine.GUILayout.Height(49)});
         UnityEngine.GUILayout.Label(potionTexture, font8Style, new UnityEngine.GUILayoutOption[]{UnityEngine.GUILayout.Width(35), UnityEngine.GUILayout.Height(35)});
-        UnityEngine.GUILayout.Label(((string)((object)(string.Empty + PauseMenuScript.potionBalance))), font8Style, new UnityEngine.GUILayoutOption[]{UnityEngine.GUILayout.Width(50), UnityEngine.GUILayout.Height(49)});
+        UnityEngine.GUILayout.Label(string.Empty + PauseMenuScript.potionBalance, font8Style, new UnityEngine.GUILayoutOption[]{UnityEngine.GUILayout.Width(50), UnityEngine.GUILayout.Height(49)});
         UnityEngine.GUILayout.EndHorizontal();
         UnityEngine.GUILayout.EndVertical();
         UnityEngine.GUILayout.EndArea();
@@ -1468,13 +1466,13 @@ public class ResultScript : UnityEngine.MonoBehaviour
             bestScoreStyle.fontSize = (int)(bestScoreStyle.fontSize * ratiox);
             if(UnityEngine.GUI.Button(new UnityEngine.Rect(scalex + 1030 * ratiox, scaley + 80 * ratiox, 233 * ratiox, 233 * ratiox), retryButtonTexture, buttonStyle))
             {
-                FlurryAgent.Instance.logEvent(((string)("Result Screen Retry Button")));
+                FlurryAgent.Instance.logEvent("Result Screen Retry Button");
                 StartCoroutine(button_retry());
             }
 
             if(UnityEngine.GUI.Button(new UnityEngine.Rect(scalex + 1 * ratiox, scaley - 15 * ratiox, 250 * ratiox, 252 * ratiox), exitButtonTexture, buttonStyle))
             {
-                FlurryAgent.Instance.logEvent(((string)("Result Screen Back Button")));
+                FlurryAgent.Instance.logEvent("Result Screen Back Button");
                 StartCoroutine(button_exit());
             }
 
@@ -1489,7 +1487,7 @@ public class ResultScript : UnityEngine.MonoBehaviour
             }
 
             UnityEngine.GUI.DrawTexture(new UnityEngine.Rect((UnityEngine.Screen.width - 857 * ratiox) / 2, 0 - 45 * ratiox, 857 * ratiox, 779 * ratiox), scoreBGTexture2, UnityEngine.ScaleMode.StretchToFill, true, 0);
-            UnityEngine.GUI.Label(new UnityEngine.Rect(UnityEngine.Screen.width - 320 * ratiox, 0 + (UnityEngine.Screen.height - 140 * ratiox), 693 * ratiox, 361 * ratiox), ((string)((object)(string.Empty + prevscore))), fontStyle);
+            UnityEngine.GUI.Label(new UnityEngine.Rect(UnityEngine.Screen.width - 320 * ratiox, 0 + (UnityEngine.Screen.height - 140 * ratiox), 693 * ratiox, 361 * ratiox), string.Empty + prevscore, fontStyle);
             // Only the first slot whose bar still has to grow is started here. The others are
             // chained from draw_challenges once each one finishes. If nothing needs to grow,
             // animationdone records the frame from which the level animation is timed.
@@ -1656,7 +1654,7 @@ public class ResultScript : UnityEngine.MonoBehaviour
             {
             }
 
-            UnityEngine.GUI.Label(new UnityEngine.Rect(UnityEngine.Screen.width - 320 * ratiox, 0 + (UnityEngine.Screen.height - 140 * ratiox), 693 * ratiox, 361 * ratiox), ((string)((object)(string.Empty + prevscore))), fontStyle);
+            UnityEngine.GUI.Label(new UnityEngine.Rect(UnityEngine.Screen.width - 320 * ratiox, 0 + (UnityEngine.Screen.height - 140 * ratiox), 693 * ratiox, 361 * ratiox), string.Empty + prevscore, fontStyle);
             // The high-score badge shows only after the bonus animation, once the final score
             // reaches or matches ThrowFoodScript.highScore.
             if(bonusAnimDone && PlayerScript.playerScore >= ThrowFoodScript.highScore)
@@ -1784,42 +1782,42 @@ public class ResultScript : UnityEngine.MonoBehaviour
         if(show_bonus1)
         {
             UnityEngine.GUI.DrawTexture(new UnityEngine.Rect((UnityEngine.Screen.width + -647 * ratiox) / 2, 0 + ypos * ratiox, 80 * ratiox, 80 * ratiox), bonusBurgerTexture, UnityEngine.ScaleMode.StretchToFill, true, 0);
-            UnityEngine.GUI.Label(new UnityEngine.Rect((UnityEngine.Screen.width + -397 * ratiox) / 2, 0 + 20 * ratiox + ypos * ratiox, 800 * ratiox, 100 * ratiox), ((string)(((string)(("Same Food Combo          " + bonus1score))))), font2Style);
+            UnityEngine.GUI.Label(new UnityEngine.Rect((UnityEngine.Screen.width + -397 * ratiox) / 2, 0 + 20 * ratiox + ypos * ratiox, 800 * ratiox, 100 * ratiox), "Same Food Combo          " + bonus1score, font2Style);
             ypos += 90;
         }
 
         if(show_bonus2)
         {
             UnityEngine.GUI.DrawTexture(new UnityEngine.Rect((UnityEngine.Screen.width + -647 * ratiox) / 2, 0 + ypos * ratiox, 80 * ratiox, 80 * ratiox), bonusCakeTexture, UnityEngine.ScaleMode.StretchToFill, true, 0);
-            UnityEngine.GUI.Label(new UnityEngine.Rect((UnityEngine.Screen.width + -397 * ratiox) / 2, 0 + 20 * ratiox + ypos * ratiox, 800 * ratiox, 100 * ratiox), ((string)(((string)(("Critical Food Bonus        " + bonus2score))))), font2Style);
+            UnityEngine.GUI.Label(new UnityEngine.Rect((UnityEngine.Screen.width + -397 * ratiox) / 2, 0 + 20 * ratiox + ypos * ratiox, 800 * ratiox, 100 * ratiox), "Critical Food Bonus        " + bonus2score, font2Style);
             ypos += 90;
         }
 
         if(show_bonus3)
         {
             UnityEngine.GUI.DrawTexture(new UnityEngine.Rect((UnityEngine.Screen.width + -647 * ratiox) / 2, 0 + ypos * ratiox, 80 * ratiox, 80 * ratiox), bonusIcecreamTexture, UnityEngine.ScaleMode.StretchToFill, true, 0);
-            UnityEngine.GUI.Label(new UnityEngine.Rect((UnityEngine.Screen.width + -397 * ratiox) / 2, 0 + 20 * ratiox + ypos * ratiox, 800 * ratiox, 100 * ratiox), ((string)(((string)(("Special Mode score         " + bonus3score))))), font2Style);
+            UnityEngine.GUI.Label(new UnityEngine.Rect((UnityEngine.Screen.width + -397 * ratiox) / 2, 0 + 20 * ratiox + ypos * ratiox, 800 * ratiox, 100 * ratiox), "Special Mode score         " + bonus3score, font2Style);
             ypos += 90;
         }
 
         if(show_bonus4)
         {
             UnityEngine.GUI.DrawTexture(new UnityEngine.Rect((UnityEngine.Screen.width + -647 * ratiox) / 2, 0 + ypos * ratiox, 80 * ratiox, 80 * ratiox), bonusCupcakeTexture, UnityEngine.ScaleMode.StretchToFill, true, 0);
-            UnityEngine.GUI.Label(new UnityEngine.Rect((UnityEngine.Screen.width + -397 * ratiox) / 2, 0 + 20 * ratiox + ypos * ratiox, 800 * ratiox, 100 * ratiox), ((string)(((string)(("Full Streak Bonus           " + bonus4score))))), font2Style);
+            UnityEngine.GUI.Label(new UnityEngine.Rect((UnityEngine.Screen.width + -397 * ratiox) / 2, 0 + 20 * ratiox + ypos * ratiox, 800 * ratiox, 100 * ratiox), "Full Streak Bonus           " + bonus4score, font2Style);
             ypos += 90;
         }
 
         if(show_bonus5)
         {
             UnityEngine.GUI.DrawTexture(new UnityEngine.Rect((UnityEngine.Screen.width + -647 * ratiox) / 2, 0 + ypos * ratiox, 80 * ratiox, 80 * ratiox), bonusDrinkTexture, UnityEngine.ScaleMode.StretchToFill, true, 0);
-            UnityEngine.GUI.Label(new UnityEngine.Rect((UnityEngine.Screen.width + -397 * ratiox) / 2, 0 + 20 * ratiox + ypos * ratiox, 800 * ratiox, 100 * ratiox), ((string)(((string)(("Level Bonus                     " + bonus5score))))), font2Style);
+            UnityEngine.GUI.Label(new UnityEngine.Rect((UnityEngine.Screen.width + -397 * ratiox) / 2, 0 + 20 * ratiox + ypos * ratiox, 800 * ratiox, 100 * ratiox), "Level Bonus                     " + bonus5score, font2Style);
             ypos += 90;
         }
 
         if(show_bonus6)
         {
             UnityEngine.GUI.DrawTexture(new UnityEngine.Rect((UnityEngine.Screen.width + -647 * ratiox) / 2, 0 + ypos * ratiox, 80 * ratiox, 80 * ratiox), coinsEarnedTexture, UnityEngine.ScaleMode.StretchToFill, true, 0);
-            UnityEngine.GUI.Label(new UnityEngine.Rect((UnityEngine.Screen.width + -397 * ratiox) / 2, 0 + 20 * ratiox + ypos * ratiox, 800 * ratiox, 100 * ratiox), ((string)(((string)(("Coins Earned                     " + bonus6score))))), font2Style);
+            UnityEngine.GUI.Label(new UnityEngine.Rect((UnityEngine.Screen.width + -397 * ratiox) / 2, 0 + 20 * ratiox + ypos * ratiox, 800 * ratiox, 100 * ratiox), "Coins Earned                     " + bonus6score, font2Style);
             ypos += 90;
         }
     }
@@ -2123,7 +2121,7 @@ public class ResultScript : UnityEngine.MonoBehaviour
             }
         }
 
-        UnityEngine.GUI.Label(new UnityEngine.Rect(my_xpos4 + 143 * ratiox, 0 + 0 * ratiox + 0 * ratiox + 28 * ratiox, 600 * ratiox, 102 * ratiox), ((string)((object)("Level " + current_level))), font2Style);
+        UnityEngine.GUI.Label(new UnityEngine.Rect(my_xpos4 + 143 * ratiox, 0 + 0 * ratiox + 0 * ratiox + 28 * ratiox, 600 * ratiox, 102 * ratiox), "Level " + current_level, font2Style);
         UnityEngine.GUI.DrawTexture(new UnityEngine.Rect(my_xpos4 + 143 * ratiox, 0 + 0 * ratiox + 0 * ratiox + 78 * ratiox, 510 * ratiox, 20 * ratiox), challengeBarTexture, UnityEngine.ScaleMode.StretchToFill, true, 0);
         // current_objDone is in the range 0 to 3, and the product is computed before the division
         // by 3. Example: 2 gives 340 units of the 510-unit bar.

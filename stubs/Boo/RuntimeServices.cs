@@ -20,13 +20,6 @@ namespace Boo.Lang.Runtime
 			return left.Equals(right);
 		}
 
-		public static object Coerce(object value, Type toType)
-		{
-			if (value == null || toType.IsInstanceOfType(value)) return value;
-			if (toType == typeof(string)) return value.ToString();
-			return Convert.ChangeType(value, toType);
-		}
-
 		static bool IsNumber(object o) { return o is int || o is float || o is double || o is long || o is short || o is byte; }
 	}
 }
