@@ -313,15 +313,14 @@ public class ThrowFoodScript : MonoBehaviour
 
 	public IEnumerator ThrowContinous(int num, int time)
 	{
-		int i = default(int);
-		i = 0;
+		int i = 0;
 		while (i < num)
 		{
 			foodType = UnityEngine.Random.Range(0, 4);
 			throwFood(foodType, Action.continous_food);
 			// The interval is time / (1.5 * num). For 5 foods over 5 s, that is a gap of about
 			// 0.67 s, so the stream ends in about two thirds of the nominal time.
-			yield return new WaitForSeconds((float)time / (1.5f * (float)num));
+			yield return new WaitForSeconds(time / (1.5f * num));
 			i++;
 		}
 	}
@@ -332,24 +331,22 @@ public class ThrowFoodScript : MonoBehaviour
 	/// </summary>
 	public IEnumerator Coins(int num, int time, float width, float height, bool bounceback)
 	{
-		int i = default(int);
-		i = 0;
+		int i = 0;
 		while (i < num)
 		{
-			Instantiate(this.coinPrefab, new Vector3(UnityEngine.Random.Range((float)(-width / (float)2 + width / (float)10), (float)(width / (float)2 - width / (float)10)), UnityEngine.Random.Range((float)(height / (float)2), (float)(height / (float)2 + height / (float)10)), (float)0), Quaternion.identity);
+			Instantiate(this.coinPrefab, new Vector3(UnityEngine.Random.Range(-width / 2 + width / 10, width / 2 - width / 10), UnityEngine.Random.Range(height / 2, height / 2 + height / 10), 0), Quaternion.identity);
 			isBounceback = bounceback;
-			yield return new WaitForSeconds((float)time / (1.5f * (float)num));
+			yield return new WaitForSeconds(time / (1.5f * num));
 			i++;
 		}
 	}
 
 	public IEnumerator Coins_CoinRain(int num, int time, float width, float height, bool bounceback)
 	{
-		int i = default(int);
-		i = 0;
+		int i = 0;
 		while (i < num)
 		{
-			Instantiate(this.coinPrefab, new Vector3(UnityEngine.Random.Range((float)(-width / (float)2 + width / (float)10), (float)(width / (float)2 - width / (float)10)), UnityEngine.Random.Range((float)(height / (float)2), (float)(height / (float)2 + height / (float)10)), (float)0), Quaternion.identity);
+			Instantiate(this.coinPrefab, new Vector3(UnityEngine.Random.Range(-width / 2 + width / 10, width / 2 - width / 10), UnityEngine.Random.Range(height / 2, height / 2 + height / 10), 0), Quaternion.identity);
 			isBounceback = bounceback;
 			// A pause stops the rain early. The sound and effects cleanup below still runs.
 			if (Time.timeScale == 0)
@@ -357,7 +354,7 @@ public class ThrowFoodScript : MonoBehaviour
 				Debug.Log("TimeScale is zero so coinrain is blocked");
 				break;
 			}
-			yield return new WaitForSeconds((float)time / (1.5f * (float)num));
+			yield return new WaitForSeconds(time / (1.5f * num));
 			i++;
 		}
 		PauseMenuScript2.soundsHandler.audio.Stop();
@@ -417,7 +414,7 @@ public class ThrowFoodScript : MonoBehaviour
 		// After special food is eaten, the segment waits 2 s before throwing starts.
 		if (spl_eaten)
 		{
-			yield return (object)new WaitForSeconds(2f);
+			yield return new WaitForSeconds(2f);
 			spl_eaten = false;
 		}
 		i = 0;
@@ -454,7 +451,7 @@ public class ThrowFoodScript : MonoBehaviour
 				StartCoroutine_Auto(ThrowContinous(cont_num, cont_time));
 				// The int division gives 5 * 2 / 3 = 3 s. The stream runs on as its own coroutine
 				// while the segment continues.
-				yield return new WaitForSeconds((float)(cont_time * 2 / 3));
+				yield return new WaitForSeconds(cont_time * 2 / 3);
 			}
 			else if (toDo == Action.special_food)
 			{
@@ -550,7 +547,7 @@ public class ThrowFoodScript : MonoBehaviour
 				yield return new WaitForSeconds(3f);
 				throwFood(2, Action.single_food);
 			}
-			if (foodMissed || !RuntimeServices.EqualityOperator((object)(foodEaten == 0), (object)1))
+			if (foodMissed || !RuntimeServices.EqualityOperator(foodEaten == 0, 1))
 			{
 				if (foodMissed)
 				{
@@ -621,7 +618,7 @@ public class ThrowFoodScript : MonoBehaviour
 				// miss.
 				ThrowPoisonFood();
 			}
-			if (!foodMissed && RuntimeServices.EqualityOperator((object)(foodEaten == 0), (object)1))
+			if (!foodMissed && RuntimeServices.EqualityOperator(foodEaten == 0, 1))
 			{
 			}
 			else if (foodEaten == 1)
@@ -652,7 +649,7 @@ public class ThrowFoodScript : MonoBehaviour
 				yield return new WaitForSeconds(3f);
 				throwSpecialFood(0);
 			}
-			if (foodMissed || !RuntimeServices.EqualityOperator((object)(foodEaten == 0), (object)1))
+			if (foodMissed || !RuntimeServices.EqualityOperator(foodEaten == 0, 1))
 			{
 				if (foodMissed)
 				{
@@ -683,7 +680,7 @@ public class ThrowFoodScript : MonoBehaviour
 				throwFood(2, Action.single_food);
 				throwFood(2, Action.single_food);
 			}
-			if (!foodMissed && RuntimeServices.EqualityOperator((object)(foodEaten == 0), (object)2))
+			if (!foodMissed && RuntimeServices.EqualityOperator(foodEaten == 0, 2))
 			{
 			}
 			else if (foodMissed)
@@ -814,27 +811,26 @@ public class ThrowFoodScript : MonoBehaviour
 	public static float SetGravity()
 	{
 		int score = PlayerScript.playerScore;
-		float gravity = default(float);
-		gravity = (float)0;
+		float gravity = 0;
 		if (score < 100)
 		{
-			gravity = -8.2f - 0.016f * (float)score;
+			gravity = -8.2f - 0.016f * score;
 		}
 		else if (score >= 100 && score < 500)
 		{
-			gravity = -1.0f * (9.8f + 0.007333333f * (float)(score - 100));
+			gravity = -1.0f * (9.8f + 0.007333333f * (score - 100));
 		}
 		else if (score >= 500 && score < 1000)
 		{
-			gravity = -1.0f * (12.0f + 0.0f * (float)(score - 500));
+			gravity = -1.0f * (12.0f + 0.0f * (score - 500));
 		}
 		else if (score >= 1000 && score < 5000)
 		{
-			gravity = -1.0f * (15.0f + 0.0f * (float)(score - 1000));
+			gravity = -1.0f * (15.0f + 0.0f * (score - 1000));
 		}
 		else
 		{
-			gravity = -1.0f * (25.0f + 0.0005f * (float)(score - 5000));
+			gravity = -1.0f * (25.0f + 0.0005f * (score - 5000));
 		}
 		return gravity + 9.8f;
 	}
@@ -846,8 +842,8 @@ public class ThrowFoodScript : MonoBehaviour
 
 	public void Reset()
 	{
-		Physics.gravity = new Vector3((float)0, -9.8f, (float)0);
-		gemTuteTime = (float)0;
+		Physics.gravity = new Vector3(0, -9.8f, 0);
+		gemTuteTime = 0;
 		nextTime_2 = 2f;
 		// DecideNextSegment increments this first, so play starts at segment -3 with single food
 		// only.
@@ -904,7 +900,7 @@ public class ThrowFoodScript : MonoBehaviour
 			next += UnityEngine.Random.Range(6, 8);
 			SpecialArray.Add(next);
 		}
-		CurrentSpecialSeg = (int)RuntimeServices.UnboxInt32(SpecialArray.Shift());
+		CurrentSpecialSeg = RuntimeServices.UnboxInt32(SpecialArray.Shift());
 	}
 
 	/// <summary>
@@ -920,7 +916,7 @@ public class ThrowFoodScript : MonoBehaviour
 			next += UnityEngine.Random.Range(4, 8);
 			PowerArray.Add(next);
 		}
-		CurrentPowerSeg = (int)RuntimeServices.UnboxInt32(PowerArray.Shift());
+		CurrentPowerSeg = RuntimeServices.UnboxInt32(PowerArray.Shift());
 	}
 
 	/// <summary>
@@ -941,9 +937,9 @@ public class ThrowFoodScript : MonoBehaviour
 		Rigidbody rigidbody = null;
 		// Spawns below the bottom edge, 1.5 to 3.5 units down, and inset by a tenth of the width
 		// on each side.
-		float posX = UnityEngine.Random.Range((float)(-width / (float)2 + width / (float)10), (float)(width / (float)2 - width / (float)10));
-		float posY = UnityEngine.Random.Range((float)(-height / (float)2 - 1.5), (float)(-height / (float)2 - 3.5));
-		Vector3 position = new Vector3(posX, posY, (float)0);
+		float posX = UnityEngine.Random.Range(-width / 2 + width / 10, width / 2 - width / 10);
+		float posY = UnityEngine.Random.Range(-height / 2 - 1.5f, -height / 2 - 3.5f);
+		Vector3 position = new Vector3(posX, posY, 0);
 		if (type == 1)
 		{
 			rigidbody = (Rigidbody)Instantiate(magnetPrefab, position, Quaternion.identity);
@@ -976,9 +972,9 @@ public class ThrowFoodScript : MonoBehaviour
 	{
 		playsound();
 		Rigidbody rigidbody = null;
-		float posX = UnityEngine.Random.Range((float)(-width / (float)2 + width / (float)10), (float)(width / (float)2 - width / (float)10));
-		float posY = UnityEngine.Random.Range((float)(-height / (float)2 - 1.5), (float)(-height / (float)2 - 3.5));
-		Vector3 position = new Vector3(posX, posY, (float)0);
+		float posX = UnityEngine.Random.Range(-width / 2 + width / 10, width / 2 - width / 10);
+		float posY = UnityEngine.Random.Range(-height / 2 - 1.5f, -height / 2 - 3.5f);
+		Vector3 position = new Vector3(posX, posY, 0);
 		if (type == 1)
 		{
 			rigidbody = (Rigidbody)Instantiate(donutPrefab, position, Quaternion.identity);
@@ -995,8 +991,7 @@ public class ThrowFoodScript : MonoBehaviour
 		{
 			rigidbody = (Rigidbody)Instantiate(pizzaPrefab, position, Quaternion.identity);
 		}
-		int chance = default(int);
-		chance = (int)0;
+		int chance = 0;
 		// Each tier rolls once. Values 1 and 2 make a 2x or 3x food, and the odds grow with score:
 		// 1/30 each over 50, down to 1/14 each over 20000.
 		if (PlayerScript.playerScore > 50 && PlayerScript.playerScore < 100)
@@ -1179,15 +1174,15 @@ public class ThrowFoodScript : MonoBehaviour
 	{
 		Rigidbody rigidbody = null;
 		int side = UnityEngine.Random.Range(0, 2);
-		float posY = UnityEngine.Random.Range((float)((float)0.9 * height / 2), (float)(height / 2));
+		float posY = UnityEngine.Random.Range(0.9f * height / 2, height / 2);
 		Vector3 position = default(Vector3);
 		if (side == 0)
 		{
-			position = new Vector3(width / (float)2 + (float)0.5, posY, (float)0);
+			position = new Vector3(width / 2 + 0.5f, posY, 0);
 		}
 		else
 		{
-			position = new Vector3((float)-1 * (width / (float)2 + (float)0.5), posY, (float)0);
+			position = new Vector3(-1 * (width / 2 + 0.5f), posY, 0);
 		}
 		rigidbody = (Rigidbody)Instantiate(icecreamPrefab, position, Quaternion.identity);
 		FrenzyScript frenzyScript = (FrenzyScript)rigidbody.GetComponent(typeof(FrenzyScript));
@@ -1198,11 +1193,11 @@ public class ThrowFoodScript : MonoBehaviour
 	{
 		playsound();
 		Rigidbody rigidbody = null;
-		poisonFoodX = UnityEngine.Random.Range((float)(-width / (float)2), (float)(width / (float)2));
-		foodY = UnityEngine.Random.Range((float)-6.5, (float)-8.5);
-		Vector3 position = new Vector3(poisonFoodX, foodY, (float)0);
+		poisonFoodX = UnityEngine.Random.Range(-width / 2, width / 2);
+		foodY = UnityEngine.Random.Range(-6.5f, -8.5f);
+		Vector3 position = new Vector3(poisonFoodX, foodY, 0);
 		// No poison spawns in the first 4 s of a scene.
-		if ((double)PlayerScript.sceneTime > 4.0)
+		if (PlayerScript.sceneTime > 4)
 		{
 			rigidbody = (Rigidbody)Instantiate(poisonFoodPrefab, position, Quaternion.identity);
 		}
@@ -1218,7 +1213,7 @@ public class ThrowFoodScript : MonoBehaviour
 		x = UnityEngine.Random.Range(15, 30);
 		isCoinDrop = true;
 		Debug.Log("Next time for coins is: " + x);
-		height = (float)2 * Camera.main.orthographicSize;
+		height = 2 * Camera.main.orthographicSize;
 		width = height * Camera.main.aspect;
 		reverseBGX = 0;
 		lastDropAnimDone = 0;
@@ -1226,14 +1221,14 @@ public class ThrowFoodScript : MonoBehaviour
 		toDropFoodPos = -1;
 		backGround = GameObject.Find("Background");
 		backgroundSprite = (exSprite)this.backGround.GetComponent("exSprite");
-		backgroundSprite.width = (float)Screen.width;
-		backgroundSprite.height = (float)Screen.height;
+		backgroundSprite.width = Screen.width;
+		backgroundSprite.height = Screen.height;
 		player = GameObject.Find("Player");
-		float throwHeight = height + (float)1;
-		yMaxVel = Mathf.Sqrt((float)2 * Mathf.Abs(Physics.gravity.y) * throwHeight);
-		yMinVel = Mathf.Sqrt((float)2 * Mathf.Abs(Physics.gravity.y) * (throwHeight - 0.35f * throwHeight));
+		float throwHeight = height + 1;
+		yMaxVel = Mathf.Sqrt(2 * Mathf.Abs(Physics.gravity.y) * throwHeight);
+		yMinVel = Mathf.Sqrt(2 * Mathf.Abs(Physics.gravity.y) * (throwHeight - 0.35f * throwHeight));
 		// This keeps throws a twentieth of the width inside each edge.
-		throwRange = width / (float)2 - width / (float)20;
+		throwRange = width / 2 - width / 20;
 	}
 
 	/// <summary>
@@ -1242,8 +1237,7 @@ public class ThrowFoodScript : MonoBehaviour
 	/// </summary>
 	public void CoinRain()
 	{
-		int coinCount = default(int);
-		coinCount = 25 * PlayerScript.CoinRainModeUp;
+		int coinCount = 25 * PlayerScript.CoinRainModeUp;
 		StartCoroutine_Auto(Coins_CoinRain(coinCount, coinCount / 5, width, height, false));
 		PlayerScript.CoinRainMode = false;
 	}
@@ -1371,7 +1365,7 @@ public class ThrowFoodScript : MonoBehaviour
 
 	public virtual void FoodThrow()
 	{
-		if (!((double)PlayerScript.sceneTime <= (double)nextTime_2))
+		if (!(PlayerScript.sceneTime <= nextTime_2))
 		{
 			if (shouldThrow)
 			{
@@ -1437,7 +1431,7 @@ public class ThrowFoodScript : MonoBehaviour
 		{
 			scaley = (Screen.height - optimumy * ratiox) / 2;
 		}
-		if ((double)Screen.width > (double)optimumx && (double)Screen.height > (double)optimumy)
+		if (Screen.width > optimumx && Screen.height > optimumy)
 		{
 			ratiox = 1;
 		}
@@ -1449,8 +1443,8 @@ public class ThrowFoodScript : MonoBehaviour
 		{
 			if (PlayerScript.weedMode)
 			{
-				GUI.DrawTexture(new Rect((float)reverseBGX, (float)0, (float)Screen.width, (float)Screen.height), reverseBG, ScaleMode.StretchToFill, true, (float)0);
-				GUI.DrawTexture(new Rect((float)(reverseBGX + Screen.width), (float)0, (float)Screen.width, (float)Screen.height), reverseBG2, ScaleMode.StretchToFill, true, (float)0);
+				GUI.DrawTexture(new Rect(reverseBGX, 0, Screen.width, Screen.height), reverseBG, ScaleMode.StretchToFill, true, 0);
+				GUI.DrawTexture(new Rect(reverseBGX + Screen.width, 0, Screen.width, Screen.height), reverseBG2, ScaleMode.StretchToFill, true, 0);
 			}
 			set_fontstyle();
 			screen_init();
@@ -1479,72 +1473,72 @@ public class ThrowFoodScript : MonoBehaviour
 			{
 				if (toDropFood == 3)
 				{
-					if (GUI.Button(new Rect((float)Screen.width - 299.0F * ratiox, (float)toDropFoodPos * ratiox - 3.0F * ratiox, 120.0F * ratiox, 116.0F * ratiox), foodLeftRedTexture, buttonStyle))
+					if (GUI.Button(new Rect(Screen.width - 299.0F * ratiox, toDropFoodPos * ratiox - 3.0F * ratiox, 120.0F * ratiox, 116.0F * ratiox), foodLeftRedTexture, buttonStyle))
 					{
 					}
 				}
 				else if (toDropFood == 2)
 				{
-					if (GUI.Button(new Rect((float)Screen.width - 209.0F * ratiox, (float)toDropFoodPos * ratiox - 3.0F * ratiox, 120.0F * ratiox, 116.0F * ratiox), foodLeftRedTexture, buttonStyle))
+					if (GUI.Button(new Rect(Screen.width - 209.0F * ratiox, toDropFoodPos * ratiox - 3.0F * ratiox, 120.0F * ratiox, 116.0F * ratiox), foodLeftRedTexture, buttonStyle))
 					{
 					}
 				}
 				else if (toDropFood == 1)
 				{
-					if (GUI.Button(new Rect((float)Screen.width - 119.0F * ratiox, (float)toDropFoodPos * ratiox - 3.0F * ratiox, 120.0F * ratiox, 116.0F * ratiox), foodLeftRedTexture, buttonStyle))
+					if (GUI.Button(new Rect(Screen.width - 119.0F * ratiox, toDropFoodPos * ratiox - 3.0F * ratiox, 120.0F * ratiox, 116.0F * ratiox), foodLeftRedTexture, buttonStyle))
 					{
 					}
 				}
 			}
-			if (GUI.Button(new Rect((float)Screen.width - 294.0F * ratiox, (float)0.0f * ratiox + 4 * ratiox, 294.0F * ratiox, 110.0F * ratiox), foodLeftBGTexture, buttonStyle))
+			if (GUI.Button(new Rect(Screen.width - 294.0F * ratiox, 0.0f * ratiox + 4 * ratiox, 294.0F * ratiox, 110.0F * ratiox), foodLeftBGTexture, buttonStyle))
 			{
 			}
 			// The icons fill from the right: one green icon needs 1, and all three need 3.
 			if (3 - PlayerScript.foodleft >= 3)
 			{
-				if (GUI.Button(new Rect((float)Screen.width - 299.0F * ratiox, (float)0.0f * ratiox - 3.0F * ratiox, 120.0F * ratiox, 116.0F * ratiox), foodLeftGreenTexture, buttonStyle))
+				if (GUI.Button(new Rect(Screen.width - 299.0F * ratiox, 0.0f * ratiox - 3.0F * ratiox, 120.0F * ratiox, 116.0F * ratiox), foodLeftGreenTexture, buttonStyle))
 				{
 				}
 			}
-			else if (GUI.Button(new Rect((float)Screen.width - 299.0F * ratiox, (float)0.0f * ratiox - 3.0F * ratiox, 120.0F * ratiox, 116.0F * ratiox), foodLeftGreyTexture, buttonStyle))
+			else if (GUI.Button(new Rect(Screen.width - 299.0F * ratiox, 0.0f * ratiox - 3.0F * ratiox, 120.0F * ratiox, 116.0F * ratiox), foodLeftGreyTexture, buttonStyle))
 			{
 			}
 			if (3 - PlayerScript.foodleft >= 2)
 			{
-				if (GUI.Button(new Rect((float)Screen.width - 209.0F * ratiox, (float)0.0f * ratiox - 3.0F * ratiox, 120.0F * ratiox, 116.0F * ratiox), foodLeftGreenTexture, buttonStyle))
+				if (GUI.Button(new Rect(Screen.width - 209.0F * ratiox, 0.0f * ratiox - 3.0F * ratiox, 120.0F * ratiox, 116.0F * ratiox), foodLeftGreenTexture, buttonStyle))
 				{
 				}
 			}
-			else if (GUI.Button(new Rect((float)Screen.width - 209.0F * ratiox, (float)0.0f * ratiox - 3.0F * ratiox, 120.0F * ratiox, 116.0F * ratiox), foodLeftGreyTexture, buttonStyle))
+			else if (GUI.Button(new Rect(Screen.width - 209.0F * ratiox, 0.0f * ratiox - 3.0F * ratiox, 120.0F * ratiox, 116.0F * ratiox), foodLeftGreyTexture, buttonStyle))
 			{
 			}
 			if (3 - PlayerScript.foodleft >= 1)
 			{
-				if (GUI.Button(new Rect((float)Screen.width - 119.0F * ratiox, (float)0.0f * ratiox - 3.0F * ratiox, 120.0F * ratiox, 116.0F * ratiox), foodLeftGreenTexture, buttonStyle))
+				if (GUI.Button(new Rect(Screen.width - 119.0F * ratiox, 0.0f * ratiox - 3.0F * ratiox, 120.0F * ratiox, 116.0F * ratiox), foodLeftGreenTexture, buttonStyle))
 				{
 				}
 			}
-			else if (GUI.Button(new Rect((float)Screen.width - 119.0F * ratiox, (float)0.0F * ratiox - 3.0F * ratiox, 120.0F * ratiox, 116.0F * ratiox), foodLeftGreyTexture, buttonStyle))
+			else if (GUI.Button(new Rect(Screen.width - 119.0F * ratiox, 0.0f * ratiox - 3.0F * ratiox, 120.0F * ratiox, 116.0F * ratiox), foodLeftGreyTexture, buttonStyle))
 			{
 			}
 			if (PlayerScript.darkMode)
 			{
-				if (GUI.Button(new Rect((float)Screen.width - 786.0F * ratiox, (float)0.0f * ratiox - 3.0F * ratiox, 263.0F * ratiox, 108.0F * ratiox), specialModeTextureDark, buttonStyle))
+				if (GUI.Button(new Rect(Screen.width - 786.0F * ratiox, 0.0f * ratiox - 3.0F * ratiox, 263.0F * ratiox, 108.0F * ratiox), specialModeTextureDark, buttonStyle))
 				{
 				}
 			}
 			else if (PlayerScript.weedMode)
 			{
-				if (GUI.Button(new Rect((float)Screen.width - 786.0F * ratiox, (float)0.0f * ratiox - 3.0F * ratiox, 263.0F * ratiox, 108.0F * ratiox), specialModeTextureReverse, buttonStyle))
+				if (GUI.Button(new Rect(Screen.width - 786.0F * ratiox, 0.0f * ratiox - 3.0F * ratiox, 263.0F * ratiox, 108.0F * ratiox), specialModeTextureReverse, buttonStyle))
 				{
 				}
 			}
-			else if (PlayerScript.slowMode && GUI.Button(new Rect((float)Screen.width - 786.0F * ratiox, (float)0.0f * ratiox - 3.0F * ratiox, 263.0F * ratiox, 108.0F * ratiox), specialModeTextureSlow, buttonStyle))
+			else if (PlayerScript.slowMode && GUI.Button(new Rect(Screen.width - 786.0F * ratiox, 0.0f * ratiox - 3.0F * ratiox, 263.0F * ratiox, 108.0F * ratiox), specialModeTextureSlow, buttonStyle))
 			{
 			}
-			GUI.skin.button.fontSize = GUI.skin.box.fontSize = GUI.skin.textField.fontSize = (int)20.0f;
-			bestScoreStyle.fontSize = (int)20.0f;
-			GUI.DrawTexture(new Rect(4 * ratiox, 0.0f * ratiox + 4 * ratiox, 290.0f * ratiox, 150.0f * ratiox), scoreBGTexture, ScaleMode.StretchToFill, true, (float)0);
+			GUI.skin.button.fontSize = GUI.skin.box.fontSize = GUI.skin.textField.fontSize = 20;
+			bestScoreStyle.fontSize = 20;
+			GUI.DrawTexture(new Rect(4 * ratiox, 0.0f * ratiox + 4 * ratiox, 290.0f * ratiox, 150.0f * ratiox), scoreBGTexture, ScaleMode.StretchToFill, true, 0);
 			if (Screen.width > 900)
 			{
 				GUI.Label(new Rect(24 * ratiox, 0.0f * ratiox + 10 * ratiox, 200 * ratiox, 160 * ratiox), string.Empty + PlayerScript.playerScore, font3Style);
@@ -1559,7 +1553,7 @@ public class ThrowFoodScript : MonoBehaviour
 				if (PlayerScript.showDeltaScore)
 					GUI.Label(new Rect(24 * ratiox, 0.0f * ratiox + 120 * ratiox, 250 * ratiox, 160 * ratiox), "+ " + PlayerScript.deltaScore, font2Style);
 			}
-			GUI.DrawTexture(new Rect(304 * ratiox, 0.0f * ratiox + 4 * ratiox, 210 * ratiox, 80 * ratiox), comboLevelBGTexture, ScaleMode.StretchToFill, true, (float)0);
+			GUI.DrawTexture(new Rect(304 * ratiox, 0.0f * ratiox + 4 * ratiox, 210 * ratiox, 80 * ratiox), comboLevelBGTexture, ScaleMode.StretchToFill, true, 0);
 			if (Screen.width < 900)
 			{
 				GUI.Label(new Rect(340 * ratiox, 0.0f * ratiox + 12 * ratiox, 200 * ratiox, 100 * ratiox), "C x " + PlayerScript.comboLevel, font3Style);
@@ -1573,12 +1567,12 @@ public class ThrowFoodScript : MonoBehaviour
 				challengeUIdropper();
 			}
 			// A positive gemTuteTime shows the potion hint for 3 s, then clears it.
-			if (!((double)gemTuteTime <= 0.0) && !tutorial)
+			if (!(gemTuteTime <= 0) && !tutorial)
 			{
-				GUI.Label(new Rect((float)0 * ratiox, (float)200 * ratiox, (float)1000 * ratiox, (float)500 * ratiox), " Eat all food in\n Mojo Food to Gain\n a Potion", tutorialStyle);
-				if (!((double)(Time.time - gemTuteTime) <= 3.0))
+				GUI.Label(new Rect(0 * ratiox, 200 * ratiox, 1000 * ratiox, 500 * ratiox), " Eat all food in\n Mojo Food to Gain\n a Potion", tutorialStyle);
+				if (!(Time.time - gemTuteTime <= 3))
 				{
-					gemTuteTime = (float)0;
+					gemTuteTime = 0;
 				}
 			}
 			if (tutorial)
@@ -1597,39 +1591,39 @@ public class ThrowFoodScript : MonoBehaviour
 				}
 				if (tutorialState == -1)
 				{
-					GUI.Label(new Rect((float)0 * ratiox, 200 * ratiox, 1000 * ratiox, 500 * ratiox), " Swipe and move hamster\n touch right and left\n walls", tutorialStyle);
+					GUI.Label(new Rect(0 * ratiox, 200 * ratiox, 1000 * ratiox, 500 * ratiox), " Swipe and move hamster\n touch right and left\n walls", tutorialStyle);
 				}
 				if (tutorialState == 0)
 				{
-					GUI.Label(new Rect((float)0 * ratiox, 200 * ratiox, 1000 * ratiox, 500 * ratiox), " Swipe and move hamster\n touch right and left\n walls. But dont touch\n the hamster", tutorialStyle);
+					GUI.Label(new Rect(0 * ratiox, 200 * ratiox, 1000 * ratiox, 500 * ratiox), " Swipe and move hamster\n touch right and left\n walls. But dont touch\n the hamster", tutorialStyle);
 				}
 				if (tutorialState == 1)
 				{
-					GUI.Label(new Rect((float)0 * ratiox, 200 * ratiox, 1000 * ratiox, 500 * ratiox), " Swipe and move hamster\n to eat the food", tutorialStyle);
+					GUI.Label(new Rect(0 * ratiox, 200 * ratiox, 1000 * ratiox, 500 * ratiox), " Swipe and move hamster\n to eat the food", tutorialStyle);
 				}
 				else if (tutorialState == 2)
 				{
-					GUI.Label(new Rect((float)0 * ratiox, 200 * ratiox, 1000 * ratiox, 500 * ratiox), " Swipe anywhere on the\n screen to move him,\n there is no need\n to touch him", tutorialStyle);
+					GUI.Label(new Rect(0 * ratiox, 200 * ratiox, 1000 * ratiox, 500 * ratiox), " Swipe anywhere on the\n screen to move him,\n there is no need\n to touch him", tutorialStyle);
 				}
 				else if (tutorialState == 3)
 				{
-					GUI.Label(new Rect((float)0 * ratiox, 200 * ratiox, 1000 * ratiox, 500 * ratiox), " Dont let Hamster eat Poison.\n Dodge! Else he will faint", tutorialStyle);
+					GUI.Label(new Rect(0 * ratiox, 200 * ratiox, 1000 * ratiox, 500 * ratiox), " Dont let Hamster eat Poison.\n Dodge! Else he will faint", tutorialStyle);
 				}
 				else if (tutorialState == 4)
 				{
-					GUI.Label(new Rect((float)0 * ratiox, 200 * ratiox, 1000 * ratiox, 500 * ratiox), " Eat the IceCream.\n And enter the mojo modes", tutorialStyle);
+					GUI.Label(new Rect(0 * ratiox, 200 * ratiox, 1000 * ratiox, 500 * ratiox), " Eat the IceCream.\n And enter the mojo modes", tutorialStyle);
 				}
 				else if (tutorialState == 5)
 				{
-					GUI.Label(new Rect((float)0 * ratiox, 200 * ratiox, 1000 * ratiox, 500 * ratiox), " Eat all the food in \n these modes\n and get a Potion", tutorialStyle);
+					GUI.Label(new Rect(0 * ratiox, 200 * ratiox, 1000 * ratiox, 500 * ratiox), " Eat all the food in \n these modes\n and get a Potion", tutorialStyle);
 				}
 				else if (tutorialState == 6)
 				{
-					GUI.Label(new Rect((float)0 * ratiox, 200 * ratiox, 1000 * ratiox, 500 * ratiox), " Eat 3 or more food in \n a single swipe\n to get a combo", tutorialStyle);
+					GUI.Label(new Rect(0 * ratiox, 200 * ratiox, 1000 * ratiox, 500 * ratiox), " Eat 3 or more food in \n a single swipe\n to get a combo", tutorialStyle);
 				}
 				else if (tutorialState == 7)
 				{
-					GUI.Label(new Rect((float)0 * ratiox, 200 * ratiox, 1000 * ratiox, 500 * ratiox), " Get Ready", tutorialStyle);
+					GUI.Label(new Rect(0 * ratiox, 200 * ratiox, 1000 * ratiox, 500 * ratiox), " Get Ready", tutorialStyle);
 				}
 			}
 		}
@@ -1648,22 +1642,22 @@ public class ThrowFoodScript : MonoBehaviour
 	/// </summary>
 	public virtual float PoisonProbability()
 	{
-		float probability = (float)0;
+		float probability = 0;
 		float ratio = default(float);
-		if ((double)PlayerScript.sceneTime <= 120.0)
+		if (PlayerScript.sceneTime <= 120)
 		{
 			// The +1 keeps the log defined at sceneTime 0. At t = 0, ln 1 = 0, so the ratio is
 			// 0.25 and the probability is 0.
-			ratio = (k * Mathf.Log((float)(PlayerScript.sceneTime + 1)) + (float)0.25);
-			probability = (4.0f * ratio - (float)1) / (1 - ratio);
+			ratio = (k * Mathf.Log(PlayerScript.sceneTime + 1) + 0.25f);
+			probability = (4.0f * ratio - 1) / (1 - ratio);
 		}
 		else
 		{
 			// As in the first branch, the +1 keeps the log at ln 1 = 0 where the branch starts, so
 			// the ratio is 0.35 there. This matches where the first branch ends, so the curve has
 			// no jump.
-			ratio = (m * Mathf.Log((float)(PlayerScript.sceneTime - 120 + 1)) + (float)0.35);
-			probability = (4.0f * ratio - (float)1) / (1 - ratio);
+			ratio = (m * Mathf.Log(PlayerScript.sceneTime - 120 + 1) + 0.35f);
+			probability = (4.0f * ratio - 1) / (1 - ratio);
 		}
 		return probability;
 	}
@@ -1675,11 +1669,9 @@ public class ThrowFoodScript : MonoBehaviour
 	/// </summary>
 	public virtual void DecideNextSegment()
 	{
-		int index = default(int);
-		index = 0;
+		int index = 0;
 		bool special = false;
-		int slot = default(int);
-		slot = 0;
+		int slot = 0;
 		bool power = false;
 		// Random.Range with int bounds excludes the max, so the segment holds 2 or 3 actions, plus
 		// 1 for a power-up or special segment.
@@ -1690,19 +1682,18 @@ public class ThrowFoodScript : MonoBehaviour
 		if (segmentNumber == CurrentPowerSeg && PlayerScript.powerUnlocked)
 		{
 			SegmentLength++;
-			CurrentPowerSeg = (int)RuntimeServices.UnboxInt32(PowerArray.Shift());
+			CurrentPowerSeg = RuntimeServices.UnboxInt32(PowerArray.Shift());
 			power = true;
 			slot = 0;
 		}
 		else if (segmentNumber >= CurrentSpecialSeg)
 		{
 			SegmentLength++;
-			CurrentSpecialSeg = (int)RuntimeServices.UnboxInt32(SpecialArray.Shift());
+			CurrentSpecialSeg = RuntimeServices.UnboxInt32(SpecialArray.Shift());
 			special = true;
 			slot = 0;
 		}
-		int roll = default(int);
-		roll = 0;
+		int roll = 0;
 		for (index = 0; index < SegmentLength; index++)
 		{
 			// In a power-up segment, slot 0 pushes power_food and also falls through to the normal
@@ -1804,12 +1795,11 @@ public class ThrowFoodScript : MonoBehaviour
 		{
 			count = 4;
 		}
-		int index = default(int);
-		index = 0;
+		int index = 0;
 		// The float Range is cast down to an int. With pprob = 4, roll is always 1 to 3, so only
 		// food is thrown. Only when pprob rises above 4 can a roll of 4 or more turn a throw into
 		// poison.
-		int roll = (int)UnityEngine.Random.Range((float)1, pprob);
+		int roll = (int)UnityEngine.Random.Range(1, pprob);
 		for (index = 0; index < count; index++)
 		{
 			if (roll <= 3)
@@ -1832,8 +1822,8 @@ public class ThrowFoodScript : MonoBehaviour
 					ThrowPoisonFood();
 					// After each poison, the excess over 4 is halved, so poison gets rarer within
 					// the same volley. For example, 6 becomes 5, then 4.5.
-					pprob = (float)(4.0f + (pprob - (float)4) / (float)2);
-					roll = (int)UnityEngine.Random.Range((float)1, pprob);
+					pprob = 4.0f + (pprob - 4) / 2;
+					roll = (int)UnityEngine.Random.Range(1, pprob);
 				}
 			}
 		}
@@ -1844,7 +1834,7 @@ public class ThrowFoodScript : MonoBehaviour
 		int index = default(int);
 		// This consumes the entry pushed alongside this action in DecideNextSegment.
 		pprob = RuntimeServices.UnboxSingle(PosionProblist.Shift());
-		int roll = (int)UnityEngine.Random.Range((float)1, pprob);
+		int roll = (int)UnityEngine.Random.Range(1, pprob);
 		index = 0;
 		for (; index < 2; index++)
 		{
@@ -1863,8 +1853,8 @@ public class ThrowFoodScript : MonoBehaviour
 				ThrowPoisonFood();
 				// Each poison thrown halves the excess of pprob over 4, which lowers the odds for
 				// the second throw.
-				pprob = (float)(4.0f + (pprob - (float)4) / (float)2);
-				roll = (int)UnityEngine.Random.Range((float)1, pprob);
+				pprob = 4.0f + (pprob - 4) / 2;
+				roll = (int)UnityEngine.Random.Range(1, pprob);
 			}
 		}
 	}
@@ -1894,8 +1884,7 @@ public class ThrowFoodScript : MonoBehaviour
 		{
 			count = 4;
 		}
-		int index = default(int);
-		index = 0;
+		int index = 0;
 		for (index = 0; index < count; index++)
 		{
 			foodType = UnityEngine.Random.Range(0, 4);
@@ -1938,25 +1927,24 @@ public class ThrowFoodScript : MonoBehaviour
 	{
 		PlayerScript.background.audio.PlayOneShot(potionSound);
 		GUIText pointText = null;
-		Vector3 vector = new Vector3(pointPos.x, pointPos.y, (float)0);
-		vector = new Vector3(vector.x, vector.y, (float)0);
-		if (!((double)vector.y <= 0.5) && !((double)vector.x <= 0.5))
+		Vector3 vector = new Vector3(pointPos.x, pointPos.y, 0);
+		if (!(vector.y <= 0.5f) && !(vector.x <= 0.5f))
 		{
-			vector = new Vector3(vector.x - 0.1f, vector.y - 0.2f, (float)0);
+			vector = new Vector3(vector.x - 0.1f, vector.y - 0.2f, 0);
 		}
-		else if (!((double)vector.y >= 0.5) && !((double)vector.x <= 0.5))
+		else if (!(vector.y >= 0.5f) && !(vector.x <= 0.5f))
 		{
-			vector = new Vector3(vector.x - 0.1f, vector.y + 0.2f, (float)0);
+			vector = new Vector3(vector.x - 0.1f, vector.y + 0.2f, 0);
 		}
-		else if (!((double)vector.y >= 0.5) && !((double)vector.x >= 0.5))
+		else if (!(vector.y >= 0.5f) && !(vector.x >= 0.5f))
 		{
-			vector = new Vector3(vector.x + 0.1f, vector.y + 0.2f, (float)0);
+			vector = new Vector3(vector.x + 0.1f, vector.y + 0.2f, 0);
 		}
 		else
 		{
-			vector = new Vector3(vector.x + 0.1f, vector.y - 0.2f, (float)0);
+			vector = new Vector3(vector.x + 0.1f, vector.y - 0.2f, 0);
 		}
-		pointText = (GUIText)Instantiate(pointPrefab, new Vector3(vector.x, vector.y, (float)0), Quaternion.identity);
+		pointText = (GUIText)Instantiate(pointPrefab, new Vector3(vector.x, vector.y, 0), Quaternion.identity);
 	}
 
 	public virtual void Main()
