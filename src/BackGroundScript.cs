@@ -20,8 +20,8 @@ public class BackGroundScript : MonoBehaviour
 		// Alpha starts at 0 so the backdrop fades in instead of appearing at once. Color is a
 		// struct, so alpha is set on a copy and written back.
 		bgSprite = (exSprite)GetComponent("exSprite");
-		bgSprite.width = (float)Screen.width;
-		bgSprite.height = (float)Screen.height;
+		bgSprite.width = Screen.width;
+		bgSprite.height = Screen.height;
 		float num = 0;
 		Color color2 = bgSprite.color;
 		num = (color2.a = num);

@@ -437,7 +437,7 @@ public class FBModules : MonoBehaviour
 		//getting gift request information
 		SimpleJSON.JSONNode response1 = SimpleJSON.JSON.Parse(response.Text);
 		
-		object scoreText = null;
+		string scoreText = null;
 		// A user with no posted score gets an empty data list, which counts as a score of 0.
 		if(response1["data"][0]==null){
 			scoreText = "0";
@@ -446,7 +446,7 @@ public class FBModules : MonoBehaviour
 		}
 		
 		// int.Parse throws on a non-numeric score, and isFBScoreUpdated then stays false.
-		fbScore = int.Parse(((string)scoreText));
+		fbScore = int.Parse(scoreText);
 		
 		isFBScoreUpdated=true;
 	}

@@ -2179,7 +2179,7 @@ public void button_store()
 	{
 		//this is the devices volume locater	
 		GUILayout.Label("Volume");
-		AudioListener.volume = GUILayout.HorizontalSlider(AudioListener.volume,(float) 0, (float)1);
+		AudioListener.volume = GUILayout.HorizontalSlider(AudioListener.volume, 0, 1);
 	}	
 	
 	public void ShowDevice()

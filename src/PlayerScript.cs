@@ -336,8 +336,8 @@ public GUIText comboPrefab;
 public virtual  void PlayerSize(){
 	playerSprite = (exSprite)GetComponent("exSprite");
 	// Integer division before the cast: a 1080 px wide screen gives a 216 x 216 sprite.
-	playerSprite.width = (float)(Screen.width/5);
-	playerSprite.height = (float)(Screen.width/5);
+	playerSprite.width = Screen.width/5;
+	playerSprite.height = Screen.width/5;
 }
 
 public virtual  void Awake(){

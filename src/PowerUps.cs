@@ -42,9 +42,9 @@ public class PowerUps : MonoBehaviour
 	public virtual void Start()
 	{
 		float xMaxVel;
-		xMaxVel = (float)0;
+		xMaxVel = 0;
 		float xMinVel;
-		xMinVel = (float)0;
+		xMinVel = 0;
 		//f(t) = vt + f0
 		//t = (2 * v) / a
 		// 2 times because first half of the game and second half of the game
@@ -54,7 +54,7 @@ public class PowerUps : MonoBehaviour
 		// the static yVel after Start.
 		yVel = UnityEngine.Random.Range(ThrowFoodScript.yMinVel, ThrowFoodScript.yMaxVel);
 		float hypVector;
-		hypVector = (float)0;
+		hypVector = 0;
 		// Flight time to land at launch height is 2 * yVel / a.
 		float a = Mathf.Abs(Physics.gravity.y);
 		if(case1)
