@@ -11,10 +11,6 @@ public class BackGroundScript : MonoBehaviour
 
 	public exSprite bgSprite;
 
-	public BackGroundScript()
-	{
-	}
-
 	public virtual void Start()
 	{
 		// Alpha starts at 0 so the backdrop fades in instead of appearing at once. Color is a
@@ -68,9 +64,5 @@ public class BackGroundScript : MonoBehaviour
 				UnityEngine.Object.Destroy(gameObject);
 			}
 		}
-	}
-
-	public virtual void Main()
-	{
 	}
 }

@@ -20,10 +20,6 @@ public class CoinScript : MonoBehaviour
 
 	public GameObject background;
 
-	public CoinScript()
-	{
-	}
-
 	public virtual void Start()
 	{
 		transform.rotation = Quaternion.Euler(0f, 180f, 0f);
@@ -73,9 +69,5 @@ public class CoinScript : MonoBehaviour
 			PlayerScript.coins++;
 			UnityEngine.Object.Destroy(gameObject);
 		}
-	}
-
-	public virtual void Main()
-	{
 	}
 }

@@ -26,10 +26,6 @@ public class ComboAnimScript : MonoBehaviour
 
 	public float xfact;
 
-	public ComboAnimScript()
-	{
-	}
-
 	public virtual void Start()
 	{
 	}
@@ -43,9 +39,5 @@ public class ComboAnimScript : MonoBehaviour
 		yfact = (1 - (ThrowFoodScript.height / 2 + comboanim.start.y) / ThrowFoodScript.height) / 20;
 		xfact = (1 - (ThrowFoodScript.width / 2 + comboanim.start.x) / ThrowFoodScript.width) / 20;
 		transform.position = transform.position + new Vector3(xfact, yfact, 0f);
-	}
-
-	public virtual void Main()
-	{
 	}
 }

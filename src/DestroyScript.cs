@@ -8,10 +8,6 @@ public class DestroyScript : MonoBehaviour
 {
 	public float objectTime;
 
-	public DestroyScript()
-	{
-	}
-
 	public virtual void Start()
 	{
 		objectTime = Time.time;
@@ -32,9 +28,5 @@ public class DestroyScript : MonoBehaviour
 		{
 			UnityEngine.Object.Destroy(gameObject);
 		}
-	}
-
-	public virtual void Main()
-	{
 	}
 }

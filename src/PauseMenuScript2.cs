@@ -1131,10 +1131,6 @@ public class PauseMenuScript2 : MonoBehaviour
         FlurryAgent.Instance.onEndSession();
     }
 
-    public new void Main()
-    {
-    }
-
     public static GameObject soundsHandler;
 
     public PlayerScript PS;

@@ -40,8 +40,4 @@ public class PointsScript : MonoBehaviour
 	{
 	    UnityEngine.Object.Destroy(((Component)this).gameObject);
 	}
-	
-	public virtual void Main()
-	{
-	}
 }

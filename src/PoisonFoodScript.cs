@@ -82,8 +82,4 @@ public class PoisonFoodScript : MonoBehaviour
 			UnityEngine.Object.Destroy(((Component)this).gameObject);
 		}
 	}
-	
-	public virtual void Main()
-	{
-	}
 }

@@ -230,8 +230,4 @@ public class PowerUps : MonoBehaviour
 			Destroy(this.gameObject);
 		}
 	}
-	
-	public virtual void Main()
-	{
-	}
 }

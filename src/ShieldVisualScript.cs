@@ -14,12 +14,6 @@ public class ShieldVisualScript : MonoBehaviour
 
 {
 
-    public ShieldVisualScript()
-
-    {
-
-    }
-
     // Use this for initialization
 
     public virtual void Start()

@@ -12,12 +12,6 @@ public class SpaceVisualScript : MonoBehaviour
 
 {
 
-    public SpaceVisualScript()
-
-    {
-
-    }
-
     // Use this for initialization
 
     public virtual void Start()

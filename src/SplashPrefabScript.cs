@@ -16,12 +16,6 @@ public class SplashPrefabScript : MonoBehaviour
 
 
 
-    public SplashPrefabScript()
-
-    {
-
-    }
-
     // Use this for initialization
 
     public virtual void Start()

@@ -16,12 +16,6 @@ public class SplashScript : MonoBehaviour
 
 
 
-    public SplashScript()
-
-    {
-
-    }
-
     // Use this for initialization
 
     public virtual void Start()

@@ -1946,8 +1946,4 @@ public class ThrowFoodScript : MonoBehaviour
 		}
 		pointText = (GUIText)Instantiate(pointPrefab, new Vector3(vector.x, vector.y, 0), Quaternion.identity);
 	}
-
-	public virtual void Main()
-	{
-	}
 }
