@@ -18,46 +18,33 @@ public class BackGroundScript : MonoBehaviour
 		bgSprite = (exSprite)GetComponent("exSprite");
 		bgSprite.width = Screen.width;
 		bgSprite.height = Screen.height;
-		float num = 0;
-		Color color2 = bgSprite.color;
-		num = (color2.a = num);
-		Color color3 = color2;
-		bgSprite.color = color3;
+		Color color = bgSprite.color;
+		color.a = 0;
+		bgSprite.color = color;
 	}
 
 	public virtual void Update()
 	{
-		bool flag = true;
-		if (PlayerScript.slowMode == flag || PlayerScript.SpaceMode == flag)
+		if (PlayerScript.slowMode || PlayerScript.SpaceMode)
 		{
 			// Alpha rises 0.01 per frame and stops at 0.8, so from 0 the fade-in takes about 80
 			// frames.
 			if (!(bgSprite.color.a >= 0.8f))
 			{
-				float num = bgSprite.color.a + 0.01f;
-				Color color2 = bgSprite.color;
-				num = (color2.a = num);
-				Color color3 = color2;
-				bgSprite.color = color3;
+				Color color = bgSprite.color;
+				color.a += 0.01f;
+				bgSprite.color = color;
 			}
 		}
 		else if (!PlayerScript.slowMode || !PlayerScript.SpaceMode)
 		{
-			float num2 = bgSprite.color.a - 0.01f;
-			Color color4 = bgSprite.color;
-			num2 = (color4.a = num2);
-			Color color5 = color4;
-			bgSprite.color = color5;
-			GameObject[] array = null;
+			Color color = bgSprite.color;
+			color.a -= 0.01f;
+			bgSprite.color = color;
 			// Special-mode effects are cleared on every frame of the fade-out, not just once.
-			array = GameObject.FindGameObjectsWithTag("SpaceModeEffect");
-			int num3 = 0;
-			GameObject[] array2 = array;
-			int length = array2.Length;
-			while (num3 < length)
+			foreach (GameObject effect in GameObject.FindGameObjectsWithTag("SpaceModeEffect"))
 			{
-				UnityEngine.Object.Destroy(array2[num3]);
-				num3++;
+				UnityEngine.Object.Destroy(effect);
 			}
 			if (bgSprite.color.a <= 0)
 			{

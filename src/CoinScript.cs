@@ -47,8 +47,7 @@ public class CoinScript : MonoBehaviour
 
 	public virtual void OnTriggerEnter(Collider otherObject)
 	{
-		bool flag = true;
-		if (otherObject.gameObject.tag == "Floor" && bounceback == flag)
+		if (otherObject.gameObject.tag == "Floor" && bounceback)
 		{
 			if (!(UnityEngine.Random.value <= 0.5f))
 			{

@@ -1115,10 +1115,9 @@ public class PauseMenuScript2 : MonoBehaviour
     /// </summary>
     public new void OnApplicationPause(bool pause)
     {
-        bool again = true;
-        if (RuntimeServices.EqualityOperator(FlurryAgent.Instance, null))
+        if (FlurryAgent.Instance == null)
             UnityEngine.Debug.Log("dude no flurry agent found");
-        else if (pause != again)
+        else if (!pause)
             FlurryAgent.Instance.onStartSession("YOUR_FLURRY_API_KEY");
         else
             FlurryAgent.Instance.onEndSession();

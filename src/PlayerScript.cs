@@ -524,10 +524,10 @@ public virtual  void Start(){
 		
 	// GetFloat returns 0 for a missing key, so these are written only on the first run.
 	if(PlayerPrefs.GetFloat("LastWeekTime") == 0)
-		PlayerPrefs.SetFloat("LastWeekTime", 	System.Convert.ToSingle(RuntimeServices.UnboxSingle(timestamp)));
+		PlayerPrefs.SetFloat("LastWeekTime", 	RuntimeServices.UnboxSingle(timestamp));
 		
 	if(PlayerPrefs.GetFloat("lastRatepromptTime") == 0)	
-		PlayerPrefs.SetFloat("lastRatepromptTime",System.Convert.ToSingle(RuntimeServices.UnboxSingle(timestamp)));	
+		PlayerPrefs.SetFloat("lastRatepromptTime",RuntimeServices.UnboxSingle(timestamp));	
 
 	background = GameObject.Find("Background");
 }
@@ -868,7 +868,7 @@ public virtual  IEnumerator OnTriggerEnter( Collider otherObject ) {
 		
 	if(otherObject.gameObject.tag == "PoisonFood"){
 		
-		Debug.Log(RuntimeServices.op_Addition("number of shield is ",Shield));
+		Debug.Log("number of shield is " + Shield);
 		
 		audio.Stop();
 
@@ -909,7 +909,7 @@ public virtual  IEnumerator OnTriggerEnter( Collider otherObject ) {
 		{
 			Shield --;
 			
-			Debug.Log(RuntimeServices.op_Addition("shield value now is",Shield));
+			Debug.Log("shield value now is" + Shield);
 		}			
 			
 		if(endGame && !ThrowFoodScript.tutorial){
@@ -1002,7 +1002,7 @@ public virtual  void ComboFunction(){
 			PointsScript.pointTime = Time.time;
 				
 			// The popup text leaves out Multiplier, so that example shows "+8".
-			PointsScript.popMsg = RuntimeServices.op_Addition(RuntimeServices.op_Addition((tempCVolley_).ToString(), " Food\nCombo\n+"), ((tempCVolley_)*comboLevel).ToString());
+			PointsScript.popMsg = tempCVolley_ + " Food\nCombo\n+" + tempCVolley_*comboLevel;
 			
 			Vector3 pointPos_ = Camera.main.WorldToViewportPoint(player.transform.position);
 			        	

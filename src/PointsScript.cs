@@ -38,6 +38,6 @@ public class PointsScript : MonoBehaviour
 	
 	public virtual void Destroy()
 	{
-	    UnityEngine.Object.Destroy(((Component)this).gameObject);
+	    UnityEngine.Object.Destroy(gameObject);
 	}
 }

@@ -50,10 +50,9 @@ public class PoisonFoodScript : MonoBehaviour
 	{
 				//raycast
 				RaycastHit hit;
-				hit = new RaycastHit();
 				Vector3 fwd = transform.TransformDirection(Vector3.forward);
 				if (Physics.Raycast(transform.position, fwd, out hit, 25)) {
-					if (((Component)hit.collider).gameObject.CompareTag("Shield")) {
+					if (hit.collider.gameObject.CompareTag("Shield")) {
 					}
 				}
 		//food goes below ground
@@ -61,10 +60,10 @@ public class PoisonFoodScript : MonoBehaviour
 		{
 			// Flags the fall as a miss before the object is removed.
 			ThrowFoodScript.foodMissed = true;
-			UnityEngine.Object.Destroy(((Component)this).gameObject);
+			UnityEngine.Object.Destroy(gameObject);
 		}
 		// In auto_game mode, poison food is removed on the next physics step.
-		if(PlayerScript.auto_game == true){UnityEngine.Object.Destroy(((Component)this).gameObject);}
+		if(PlayerScript.auto_game == true){UnityEngine.Object.Destroy(gameObject);}
 	}
 		
 	public virtual void OnTriggerEnter(Collider otherObject)
@@ -79,7 +78,7 @@ public class PoisonFoodScript : MonoBehaviour
 			ThrowFoodScript.foodEaten++;
 			Handheld.Vibrate();
 			Instantiate(negativeFoodEffectPrefab, new Vector3(transform.position.x, transform.position.y, -1), Quaternion.identity);
-			UnityEngine.Object.Destroy(((Component)this).gameObject);
+			UnityEngine.Object.Destroy(gameObject);
 		}
 	}
 }

@@ -103,7 +103,7 @@ public class PowerUps : MonoBehaviour
 		if (transform.position.y < -6)
 		{
 			if (rigidbody.velocity.y < 0)
-				UnityEngine.Object.Destroy(((Component)this).gameObject);
+				UnityEngine.Object.Destroy(gameObject);
 		}
 	}
 		

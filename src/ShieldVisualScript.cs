@@ -20,7 +20,7 @@ public class ShieldVisualScript : MonoBehaviour
 
     {
 
-        Debug.Log(RuntimeServices.op_Addition("number of Shield is ", PlayerScript.Shield));
+        Debug.Log("number of Shield is " + PlayerScript.Shield);
 
     }
 

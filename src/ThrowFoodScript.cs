@@ -1249,13 +1249,12 @@ public class ThrowFoodScript : MonoBehaviour
 	/// </summary>
 	public void DropCoins()
 	{
-		bool flag = true;
 		if (UnityBuiltins.parseInt(PlayerScript.sceneTime % 30) == 0 && !isCoinDrop)
 		{
 			isCoinDrop = true;
 			x = UnityEngine.Random.Range(1, 30);
 		}
-		else if (UnityBuiltins.parseInt(PlayerScript.sceneTime % 30) % x == 0 && UnityBuiltins.parseInt(PlayerScript.sceneTime % 30) != 0 && isCoinDrop == flag)
+		else if (UnityBuiltins.parseInt(PlayerScript.sceneTime % 30) % x == 0 && UnityBuiltins.parseInt(PlayerScript.sceneTime % 30) != 0 && isCoinDrop)
 		{
 			isCoinDrop = false;
 			int coinCount = default(int);

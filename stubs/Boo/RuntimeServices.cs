@@ -6,8 +6,6 @@ namespace Boo.Lang.Runtime
 {
 	public static class RuntimeServices
 	{
-		public static string op_Addition(string left, object right) { return left + (right == null ? "" : right.ToString()); }
-
 		/// <summary>A boxed int, float or double alike.</summary>
 		public static float UnboxSingle(object value) { return Convert.ToSingle(value); }
 		public static int UnboxInt32(object value) { return value is int i ? i : (int)Convert.ToDouble(value); }
