@@ -65,7 +65,7 @@ public class FBModules : MonoBehaviour
 	[NonSerialized]
 	public static WWW url;
 	[NonSerialized]
-	public static WWW abc;
+	public static WWW profilePictureInfo;
 	[NonSerialized]
 	public static string url1 = "https://graph.facebook.com/1234567890/picture";
 	[NonSerialized]
@@ -374,7 +374,7 @@ public class FBModules : MonoBehaviour
 	
 	public static void  GetProfilePicture() {
 		url = new WWW("http://graph.facebook.com/" + FB.UserId.ToString() + "/picture");
-		abc = new WWW("http://graph.facebook.com/" + FB.UserId.ToString() + "/picture?redirect=false");
+		profilePictureInfo = new WWW("http://graph.facebook.com/" + FB.UserId.ToString() + "/picture?redirect=false");
 		Debug.Log("www url " + url.url);
 		if(url.isDone && !loaded)
 		{

@@ -142,7 +142,7 @@ public static float autogame_time;
 public static float gameTime;
 
 [NonSerialized]
-public static int i;
+public static int eatStep;
 
 [NonSerialized]
 public static int bonusSameFood;
@@ -648,8 +648,6 @@ public virtual  void MovePlayerNew(){
 
 public virtual  void playerSlider(){
 	
-	bool a = true;
-	
 	if(allowed)
 	{
 		t = Time.time - timepassed;
@@ -674,11 +672,11 @@ public virtual  void playerSlider(){
 				
 		if(!slowMode && !weedMode && !PauseMenuScript2.pause)
 			transform.position = transform.position + new Vector3(movex, movey,0);
-		else if (slowMode == a && !weedMode && !PauseMenuScript2.pause)
+		else if (slowMode && !weedMode && !PauseMenuScript2.pause)
 			transform.position = transform.position + new Vector3(movex/3, movey/3,0);
-		else if (!slowMode && weedMode == a && !PauseMenuScript2.pause)
+		else if (!slowMode && weedMode && !PauseMenuScript2.pause)
 			transform.position = transform.position - new Vector3(movex, movey,0);
-		else if (slowMode == a && weedMode == a && !PauseMenuScript2.pause)
+		else if (slowMode && weedMode && !PauseMenuScript2.pause)
 			transform.position = transform.position - new Vector3(movex/3, movey/3,0);
 	}	
 }
@@ -720,8 +718,6 @@ public virtual  void Update(){
 }
 
 public virtual  void move_Player_keyboard(){
-	bool a = true;
-	
 	speed = 20.0f;
 	
 	horMovement = Input.GetAxis("Horizontal");
@@ -729,17 +725,17 @@ public virtual  void move_Player_keyboard(){
 	
 	// Keyboard slow mode halves movement, unlike the third used for dragging; both modes together
 	// give minus half.
-	if(slowMode == a && !weedMode)
+	if(slowMode && !weedMode)
 	{
 		horMovement /= 2;
 		vertMovement /= 2;
 		
-	}else if(!slowMode && weedMode == a)
+	}else if(!slowMode && weedMode)
 	{
 		horMovement *= -1;
 		vertMovement *= -1;
 		
-	}else if(slowMode == a && weedMode == a)
+	}else if(slowMode && weedMode)
 	{
 		horMovement /= -2;
 		vertMovement /= -2;
@@ -762,17 +758,15 @@ public virtual  void FixedUpdate(){
 //Setting up precise coroutines
 public virtual  IEnumerator eat_animate(){
 		
-	bool a = true;
-		
 	audio.Stop();
 		
 	exSpriteAnimation khaulal_sprite_anim = null;
 	
 	khaulal_sprite_anim = (exSpriteAnimation)GetComponent("exSpriteAnimation");
 	
-	// Each step runs only if i still matches, so a new catch that resets i changes what a waiting
+	// Each step runs only if eatStep still matches, so a new catch that resets it changes what a waiting
 	// coroutine does next.
-	if(i == 1){
+	if(eatStep == 1){
 		
 		audio.Stop();
 					
@@ -783,10 +777,10 @@ public virtual  IEnumerator eat_animate(){
 		audio.PlayOneShot(sound1);
 		yield return new WaitForSeconds(time1);
 		
-		i++;
+		eatStep++;
 	}
 
-	if(i == 2){
+	if(eatStep == 2){
 
 		audio.Stop();
 	
@@ -797,21 +791,21 @@ public virtual  IEnumerator eat_animate(){
 		float time2 = khaulal_sprite_anim.GetCurrentAnimation().length;
 		yield return new WaitForSeconds(time2);
 		
-		i++;
+		eatStep++;
 	}
 
-	if(i == 3)
+	if(eatStep == 3)
 	{
 		audio.Stop();
 		
 		audio.PlayOneShot(sound3);
 
-		i++;						
+		eatStep++;						
 	}
 		
 	float time3 = 0.0f;
 	// Yuck plays only for poison and only once the sequence has reached step 4.
-	if(playYuckAnimation == a && i == 4)
+	if(playYuckAnimation && eatStep == 4)
 	{
 		audio.Stop();
 
@@ -859,9 +853,9 @@ public virtual  IEnumerator OnTriggerEnter( Collider otherObject ) {
 		
 		audio.Stop();
 		
-		// i is the shared step counter for eat_animate; setting it to 1 restarts the sequence, and
-		// an earlier coroutine still waiting reads the same i when it resumes.
-		i = 1;
+		// eatStep is the shared step counter for eat_animate; setting it to 1 restarts the sequence,
+		// and an earlier coroutine still waiting reads the same value when it resumes.
+		eatStep = 1;
 		
 		StartCoroutine_Auto(eat_animate());		
 	} 
@@ -874,7 +868,7 @@ public virtual  IEnumerator OnTriggerEnter( Collider otherObject ) {
 
 		playYuckAnimation = true;
 		
-		i = 1;
+		eatStep = 1;
 		
 		StartCoroutine_Auto(eat_animate());
 		
