@@ -147,12 +147,9 @@ public class FoodScript : MonoBehaviour {
         if(otherObject.gameObject.tag == "Player"){
             ThrowFoodScript.foodEaten ++;
             GameObject player = GameObject.Find("Player");
-            GameObject[] badFoods = null;
-            badFoods = GameObject.FindGameObjectsWithTag("PoisonFood");
-            GameObject splashPrefab = null;
+            GameObject[] badFoods = GameObject.FindGameObjectsWithTag("PoisonFood");
             Vector3 pointPos = transform.position;
-            Transform aSplashPrefab = null;
-            aSplashPrefab = Instantiate(SplashPrefabL, new Vector3(0,0,0),Quaternion.identity) as Transform;
+            Transform aSplashPrefab = Instantiate(SplashPrefabL, new Vector3(0,0,0),Quaternion.identity) as Transform;
             aSplashPrefab.parent = player.transform;
             aSplashPrefab.localPosition = new Vector3(0,0.1f,-2f);
             aSplashPrefab.localEulerAngles = new Vector3(-15,-40,0);
@@ -253,8 +250,7 @@ public class FoodScript : MonoBehaviour {
                     {
                         PlayerScript.endGame = true;
                         GameOver();
-                        GameObject[] foods = null;
-                        foods = GameObject.FindGameObjectsWithTag("Food");
+                        GameObject[] foods = GameObject.FindGameObjectsWithTag("Food");
                         // All remaining food is cleared so nothing else can score after the game
                         // ends.
                         foreach (GameObject o in foods){

@@ -61,8 +61,7 @@ public class FrenzyScript : MonoBehaviour {
         }
     }
     public void StarBurst(){
-        Transform aStarBurst = null;
-        aStarBurst = Instantiate(starBurstPrefab, transform.position,Quaternion.identity) as Transform;
+        Transform aStarBurst = Instantiate(starBurstPrefab, transform.position,Quaternion.identity) as Transform;
     }
 
     public void OnTriggerEnter(Collider otherObject){

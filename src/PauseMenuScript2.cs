@@ -89,7 +89,7 @@ public class PauseMenuScript2 : MonoBehaviour
     /// Applies the saved audio settings at load. A stored value of 1 means muted for both the
     /// "Sounds" and "Music" keys.
     /// </summary>
-    public new void Awake()
+    public void Awake()
     {
         background = GameObject.Find("Background");
         player = GameObject.Find("Player");
@@ -139,7 +139,7 @@ public class PauseMenuScript2 : MonoBehaviour
     /// The level starts paused on the main page. pref_guimode is set to 0 here, and Update keeps
     /// calling PauseGame until some other code sets it to 1.
     /// </summary>
-    public new void Start()
+    public void Start()
     {
         isNotEnoughPotions = false;
         isRestart = false;
@@ -162,7 +162,7 @@ public class PauseMenuScript2 : MonoBehaviour
     /// Draws the FPS history as a line strip in pixel space and then shifts it left by one sample.
     /// This only runs when the graph flag is on and a material is set.
     /// </summary>
-    public new void OnPostRender()
+    public void OnPostRender()
     {
         if (showfpsgraph && mat != null)
         {
@@ -186,7 +186,7 @@ public class PauseMenuScript2 : MonoBehaviour
     /// Shifts the FPS history one slot to the left and writes the newest value at the end. Readings
     /// of 1000 or more are not written, so the last slot keeps its previous value.
     /// </summary>
-    public new void ScrollFPS()
+    public void ScrollFPS()
     {
         for (var i = 1; i < fpsarray.Length; ++i)
             fpsarray[i - 1] = fpsarray[i];
@@ -207,7 +207,7 @@ public class PauseMenuScript2 : MonoBehaviour
         return flag;
     }
 
-    public new void LateUpdate()
+    public void LateUpdate()
     {  
         
         if (showfps || showfpsgraph)
@@ -218,7 +218,7 @@ public class PauseMenuScript2 : MonoBehaviour
     /// Toggles the pause state by page. From no page it pauses. From the main page it resumes, but
     /// not during the first startTime seconds. From any other page it returns to the main page.
     /// </summary>
-    public new void Pause()
+    public void Pause()
     {
         var currentPage = currentPage_new;
         if (currentPage == Page_new.None)
@@ -356,7 +356,7 @@ public class PauseMenuScript2 : MonoBehaviour
     /// Runs once per frame. It handles the scripted refresh, keeps the audio mutes in sync, starts
     /// the save-me offer, and animates the pause plate and buttons.
     /// </summary>
-    public new void Update()
+    public void Update()
     {
         bool again = true;
         if (PauseMenuScript.pref_refreshscripts == 2)
@@ -617,17 +617,17 @@ public class PauseMenuScript2 : MonoBehaviour
     /// Converts smoothed frame time to FPS. This is skipped while paused and when the delta is
     /// zero, which avoids dividing by zero.
     /// </summary>
-    public new void FPSUpdate()
+    public void FPSUpdate()
     {
-        var num = Time.smoothDeltaTime;
-        if (!IsGamePaused() && num != 0)
-            fps = 1/num;
+        var delta = Time.smoothDeltaTime;
+        if (!IsGamePaused() && delta != 0)
+            fps = 1/delta;
     }
 
     /// <summary>
     /// Opens a GUILayout area of the given size, centred on screen.
     /// </summary>
-    public new void BeginPage(float width, float height)
+    public void BeginPage(float width, float height)
     {
         GUI.skin = pauseSkin;
         GUILayout.BeginArea(
@@ -638,7 +638,7 @@ public class PauseMenuScript2 : MonoBehaviour
             GUI.skin.box);
     }
 
-    public new void EndPage()
+    public void EndPage()
     {
         GUILayout.EndArea();
         if (currentPage_new != Page_new.Main)
@@ -650,7 +650,7 @@ public class PauseMenuScript2 : MonoBehaviour
     /// True only during the first startTime (0.1) seconds since the game started. Pause uses it to
     /// block an immediate resume.
     /// </summary>
-    public new bool IsBeginning()
+    public bool IsBeginning()
     {
         return Time.time < startTime;
     }
@@ -661,7 +661,7 @@ public class PauseMenuScript2 : MonoBehaviour
     /// then compare the distance to (c_x, c_y) against r in those design units. The y offset also
     /// uses ratiox, because a single uniform scale is used.
     /// </summary>
-    public new void set_circle(float c_x, float c_y, float r, float i_x, float i_y)
+    public void set_circle(float c_x, float c_y, float r, float i_x, float i_y)
     {
         localClick.x -= scalex;
         localClick.y -= scaley;
@@ -679,7 +679,7 @@ public class PauseMenuScript2 : MonoBehaviour
     /// size) and the offsets that centre the layout. If the screen is larger than the design size
     /// in both directions, the scale is 1 and the layout is centred without enlarging.
     /// </summary>
-    public new void screen_init()
+    public void screen_init()
     {
         scalex = 0;
         scaley = 0;
@@ -699,7 +699,7 @@ public class PauseMenuScript2 : MonoBehaviour
             ratiox = 1;
     }
 
-    public new void button_restart()
+    public void button_restart()
     {
         sampleButtonTexture = retryButtonTexture;
         retryButtonTexture = retryButtonTexture2;
@@ -708,7 +708,7 @@ public class PauseMenuScript2 : MonoBehaviour
         clickTime = 3;
     }
 
-    public new void button_quit()
+    public void button_quit()
     {
         sampleButtonTexture = quitButtonTexture;
         quitButtonTexture = quitButtonTexture2;
@@ -717,7 +717,7 @@ public class PauseMenuScript2 : MonoBehaviour
         clickTime = 3;
     }
 
-    public new void button_resume()
+    public void button_resume()
     {
         sampleButtonTexture = resumeButtonTexture;
         resumeButtonTexture = resumeButtonTexture2;
@@ -726,7 +726,7 @@ public class PauseMenuScript2 : MonoBehaviour
         clickTime = 3;
     }
 
-    public new void button_pause()
+    public void button_pause()
     {
         sampleButtonTexture = pauseButtonTexture;
         pauseButtonTexture = pauseButtonTexture2;
@@ -739,7 +739,7 @@ public class PauseMenuScript2 : MonoBehaviour
     /// Draws the pause button, the pause menu, the save-me dialogue and the countdown. All
     /// rectangles are scaled by ratiox.
     /// </summary>
-    public new void OnGUI()
+    public void OnGUI()
     {
         if (PauseMenuScript.pref_guimode == 1)
         {
@@ -784,8 +784,7 @@ public class PauseMenuScript2 : MonoBehaviour
                             PlayerScript.HSBroken = 1;
                         
                         FoodScript.GameOver();
-                        GameObject[] food = null;
-                        food = GameObject.FindGameObjectsWithTag("Food");
+                        GameObject[] food = GameObject.FindGameObjectsWithTag("Food");
                         for (int i = 0, length = food.Length; i < length; i++)
                             Destroy((food[i]));
                     }
@@ -863,7 +862,7 @@ public class PauseMenuScript2 : MonoBehaviour
     /// Shows the message and counts down popUpFrames on each OnGUI call. The popup clears when the
     /// count drops below 1.
     /// </summary>
-    public new void popUpAlert(string message)
+    public void popUpAlert(string message)
     {
         GUI.Label(new Rect(400*ratiox, 350*ratiox, 200*ratiox, 100*ratiox), message, popUpAlertStyle);
         popUpFrames--;
@@ -876,7 +875,7 @@ public class PauseMenuScript2 : MonoBehaviour
     /// fill bar widens as showSaveMeTime counts down from 100: at 40 it covers 60% of the 613-unit
     /// width.
     /// </summary>
-    public new void saveMeDailogue()
+    public void saveMeDailogue()
     {
         if (!PauseMenuScript.isGoToStorePopUp && !isNotEnoughPotions)
         {
@@ -895,8 +894,7 @@ public class PauseMenuScript2 : MonoBehaviour
                     PauseMenuScript.potionBalance = com.soomla.unity.StoreInventory.GetItemBalance("currency_potion");
                     UnPauseGame();
             
-                    GameObject[] food = null;
-                    food = GameObject.FindGameObjectsWithTag("Food");
+                    GameObject[] food = GameObject.FindGameObjectsWithTag("Food");
                     for (int i = 0, length = food.Length; i < length; i++)
                         Destroy((food[i]));
                 }
@@ -920,7 +918,7 @@ public class PauseMenuScript2 : MonoBehaviour
     /// The plate is one large button. Its three round buttons are told apart by testing the tap's
     /// distance from each circle's centre in design units. The first hit wins.
     /// </summary>
-    public new void PauseMenu()
+    public void PauseMenu()
     {
         screen_init();
         buttonStyle = pauseSkin.button;
@@ -1056,7 +1054,7 @@ public class PauseMenuScript2 : MonoBehaviour
     /// Counts triangles and vertices over all MeshFilters. Objects are counted through
     /// GetComponentsInChildren from every object, so nested meshes are counted more than once.
     /// </summary>
-    public new void GetObjectStats()
+    public void GetObjectStats()
     {
         verts = 0;
         tris = 0;
@@ -1066,10 +1064,9 @@ public class PauseMenuScript2 : MonoBehaviour
             GetObjectStats(gameObject);
     }
 
-    public new void GetObjectStats(GameObject @object)
+    public void GetObjectStats(GameObject @object)
     {
-        Component[] components = null;
-        components = @object.GetComponentsInChildren(typeof (MeshFilter));
+        Component[] components = @object.GetComponentsInChildren(typeof (MeshFilter));
         
         foreach (MeshFilter meshFilter in components)
         {
@@ -1081,7 +1078,7 @@ public class PauseMenuScript2 : MonoBehaviour
     /// <summary>
     /// Saves the current timescale before freezing time, so UnPauseGame has a value to restore.
     /// </summary>
-    public new void PauseGame()
+    public void PauseGame()
     {
         pause = true;
         savedTimeScale = Time.timeScale;
@@ -1092,7 +1089,7 @@ public class PauseMenuScript2 : MonoBehaviour
     /// <summary>
     /// The saved timescale is assigned and then overwritten, so resuming always runs at 1.
     /// </summary>
-    public new void UnPauseGame()
+    public void UnPauseGame()
     {
         pause = false;
         Time.timeScale = savedTimeScale;
@@ -1105,7 +1102,7 @@ public class PauseMenuScript2 : MonoBehaviour
     /// Paused is judged by timescale alone. Anything that sets Time.timeScale to 0 counts as
     /// paused.
     /// </summary>
-    public new bool IsGamePaused()
+    public bool IsGamePaused()
     {
         return Time.timeScale == 0;
     }
@@ -1113,7 +1110,7 @@ public class PauseMenuScript2 : MonoBehaviour
     /// <summary>
     /// A pause value of true ends the Flurry session and false starts it again.
     /// </summary>
-    public new void OnApplicationPause(bool pause)
+    public void OnApplicationPause(bool pause)
     {
         if (FlurryAgent.Instance == null)
             UnityEngine.Debug.Log("dude no flurry agent found");
@@ -1124,7 +1121,7 @@ public class PauseMenuScript2 : MonoBehaviour
             
     }
     
-    public new void OnApplicationQuit()
+    public void OnApplicationQuit()
     {
         FlurryAgent.Instance.logEvent("Level Game Quit");
         FlurryAgent.Instance.onEndSession();

@@ -760,9 +760,7 @@ public virtual  IEnumerator eat_animate(){
 		
 	audio.Stop();
 		
-	exSpriteAnimation khaulal_sprite_anim = null;
-	
-	khaulal_sprite_anim = (exSpriteAnimation)GetComponent("exSpriteAnimation");
+	exSpriteAnimation khaulal_sprite_anim = (exSpriteAnimation)GetComponent("exSpriteAnimation");
 	
 	// Each step runs only if eatStep still matches, so a new catch that resets it changes what a waiting
 	// coroutine does next.

@@ -120,9 +120,8 @@ public class PowerUps : MonoBehaviour
 			{
 				PlayerScript.MagnetModeTime = Time.time;
 				PlayerScript.MagnetMode = true;
-				Transform magnetVisualClone = null;
 				
-				magnetVisualClone = (Transform)Instantiate(magnetVisualsPrefab,new Vector3(0,0,0),Quaternion.identity);
+				Transform magnetVisualClone = (Transform)Instantiate(magnetVisualsPrefab,new Vector3(0,0,0),Quaternion.identity);
 				magnetVisualClone.parent = player.transform;
 				// After parenting, zero local position centres the visual on the player.
 				magnetVisualClone.localPosition = new Vector3(0,0,0);
@@ -139,9 +138,8 @@ public class PowerUps : MonoBehaviour
 				if(shieldVisualPrefab != null)
 				{
 					Debug.Log("shieldVisualPrefab found");
-					Transform shieldVisualClone = null;
 					
-					shieldVisualClone = (Transform)Instantiate(shieldVisualPrefab,new Vector3(0,0,0),Quaternion.identity);
+					Transform shieldVisualClone = (Transform)Instantiate(shieldVisualPrefab,new Vector3(0,0,0),Quaternion.identity);
 					shieldVisualClone.parent = player.transform;
 					shieldVisualClone.localPosition = new Vector3(0,0,0);
 					shieldVisualClone.eulerAngles = new Vector3(270,0,0);
@@ -166,8 +164,7 @@ public class PowerUps : MonoBehaviour
 				
 				if(spaceModeEffect != null)
 				{
-					Transform spaceModeEffectClone = null;
-					spaceModeEffectClone = (Transform)Instantiate(spaceModeEffect,new Vector3(0,0,-5),Quaternion.identity);
+					Transform spaceModeEffectClone = (Transform)Instantiate(spaceModeEffect,new Vector3(0,0,-5),Quaternion.identity);
 					spaceModeEffectClone.eulerAngles = new Vector3(0,0,0);
 				}
 					
@@ -181,8 +178,7 @@ public class PowerUps : MonoBehaviour
 				else
 				{
 					Debug.Log("spaceVisualPrefab found");
-					Transform spaceVisualClone = null;
-					spaceVisualClone = (Transform)Instantiate(spaceVisualPrefab,new Vector3(0,0,0),Quaternion.identity);
+					Transform spaceVisualClone = (Transform)Instantiate(spaceVisualPrefab,new Vector3(0,0,0),Quaternion.identity);
 					spaceVisualClone.parent = player.transform;
 					spaceVisualClone.localPosition = new Vector3(0,0,0);
 					spaceVisualClone.eulerAngles = new Vector3(270,0,0);
@@ -210,8 +206,7 @@ public class PowerUps : MonoBehaviour
 				// spawned.
 				if( leftCoinRainEffect != null && rightCoinRainEffect != null)
 				{
-					Transform coinEffTemp = null;
-					coinEffTemp = (Transform)Instantiate(leftCoinRainEffect, new Vector3(-6,7,-1), Quaternion.identity);
+					Transform coinEffTemp = (Transform)Instantiate(leftCoinRainEffect, new Vector3(-6,7,-1), Quaternion.identity);
 					coinEffTemp.eulerAngles = new Vector3(270,0,0);
 					
 					coinEffTemp = (Transform)Instantiate(rightCoinRainEffect, new Vector3(6,6,-1), Quaternion.identity);
