@@ -29,7 +29,7 @@ public class BackGroundScript : MonoBehaviour
 		{
 			// Alpha rises 0.01 per frame and stops at 0.8, so from 0 the fade-in takes about 80
 			// frames.
-			if (!(bgSprite.color.a >= 0.8f))
+			if (bgSprite.color.a < 0.8f)
 			{
 				Color color = bgSprite.color;
 				color.a += 0.01f;

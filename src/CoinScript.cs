@@ -39,7 +39,7 @@ public class CoinScript : MonoBehaviour
 	{
 		// Without a pending bounce, the coin is removed once it is a tenth of the height below the
 		// bottom edge; height 10 gives y < -6.
-		if (!bounceback && !(transform.position.y >= -height / 2 - height / 10))
+		if (!bounceback && transform.position.y < -height / 2 - height / 10)
 		{
 			UnityEngine.Object.Destroy(gameObject);
 		}
@@ -49,7 +49,7 @@ public class CoinScript : MonoBehaviour
 	{
 		if (otherObject.gameObject.tag == "Floor" && bounceback)
 		{
-			if (!(UnityEngine.Random.value <= 0.5f))
+			if (UnityEngine.Random.value > 0.5f)
 			{
 				// The coin goes to a random side at 2 to 4 units. The negative factor reverses
 				// vertical speed and keeps 20–60% of it.

@@ -24,7 +24,7 @@ public class DestroyScript : MonoBehaviour
 
 	public virtual void Update()
 	{
-		if (!(Time.time - objectTime <= 3f))
+		if (Time.time - objectTime > 3f)
 		{
 			UnityEngine.Object.Destroy(gameObject);
 		}

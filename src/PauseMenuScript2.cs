@@ -190,7 +190,7 @@ public class PauseMenuScript2 : MonoBehaviour
     {
         for (var i = 1; i < fpsarray.Length; ++i)
             fpsarray[i - 1] = fpsarray[i];
-        if (!(fps >= 1000))
+        if (fps < 1000)
             fpsarray[fpsarray.Length - 1] = (int) fps;
     }
 
@@ -685,17 +685,17 @@ public class PauseMenuScript2 : MonoBehaviour
         scaley = 0;
         ratiox = Screen.width/optimumx;
         ratioy = Screen.height/optimumy;
-        if (!(ratioy >= ratiox))
+        if (ratioy < ratiox)
             ratiox = ratioy;
-        if (!(Screen.width <= optimumx))
+        if (Screen.width > optimumx)
             scalex = (Screen.width - optimumx)/2;
         else
             scalex = (Screen.width - optimumx*ratiox)/2;
-        if (!(Screen.height <= optimumy))
+        if (Screen.height > optimumy)
             scaley = (Screen.height - optimumy)/2;
         else
             scaley = (Screen.height - optimumy*ratiox)/2;
-        if (!(Screen.width <= optimumx) && !(Screen.height <= optimumy))
+        if (Screen.width > optimumx && Screen.height > optimumy)
             ratiox = 1;
     }
 
@@ -931,7 +931,7 @@ public class PauseMenuScript2 : MonoBehaviour
             localClick.y = Screen.height - Input.mousePosition.y;
             set_circle(90, 88, 89, 317, 273);
             radius2 = Mathf.Sqrt(Mathf.Pow(localClick.x - circle_center.x, 2) + Mathf.Pow(localClick.y - circle_center.y, 2));
-            if (!(radius2 >= radius))
+            if (radius2 < radius)
             {
                 button_restart();
                 player.audio.PlayOneShot(buttonClickSound);
@@ -944,7 +944,7 @@ public class PauseMenuScript2 : MonoBehaviour
                 radius2 = Mathf.Sqrt(Mathf.Pow(localClick.x - circle_center.x,
                                                 2) +
                                         Mathf.Pow(localClick.y - circle_center.y, 2));
-                if (!(radius2 >= radius))
+                if (radius2 < radius)
                 {
                     button_resume();
                     player.audio.PlayOneShot(buttonClickSound);
@@ -957,7 +957,7 @@ public class PauseMenuScript2 : MonoBehaviour
                     radius2 = Mathf.Sqrt(Mathf.Pow(localClick.x - circle_center.x,
                                                     2) +
                                             Mathf.Pow(localClick.y - circle_center.y, 2));
-                    if (!(radius2 >= radius))
+                    if (radius2 < radius)
                     {
                         button_quit();
                         player.audio.PlayOneShot(buttonClickSound);
@@ -973,7 +973,7 @@ public class PauseMenuScript2 : MonoBehaviour
                 localClick.y = Screen.height - Input.mousePosition.y;
                 set_circle(65, 60, 62, 457, 67);
                 radius2 = Mathf.Sqrt(Mathf.Pow(localClick.x - circle_center.x, 2) + Mathf.Pow(localClick.y - circle_center.y, 2));
-                if (!(radius2 >= radius))
+                if (radius2 < radius)
                 {
                     player.audio.PlayOneShot(buttonClickSound);
                     sampleButtonTexture = musicButtonTexture3;
@@ -992,7 +992,7 @@ public class PauseMenuScript2 : MonoBehaviour
                 localClick.y = Screen.height - Input.mousePosition.y;
                 set_circle(65, 60, 62, 457, 67);
                 radius2 = Mathf.Sqrt(Mathf.Pow(localClick.x - circle_center.x, 2) + Mathf.Pow(localClick.y - circle_center.y, 2));
-                if (!(radius2 >= radius))
+                if (radius2 < radius)
                 {
                     player.audio.PlayOneShot(buttonClickSound);
                     sampleButtonTexture = musicButtonTexture;
@@ -1010,7 +1010,7 @@ public class PauseMenuScript2 : MonoBehaviour
                 localClick.y = Screen.height - Input.mousePosition.y;
                 set_circle(59, 51, 59, 672, 67);
                 radius2 = Mathf.Sqrt(Mathf.Pow(localClick.x - circle_center.x, 2) + Mathf.Pow(localClick.y - circle_center.y, 2));
-                if (!(radius2 >= radius))
+                if (radius2 < radius)
                 {
                     player.audio.PlayOneShot(buttonClickSound);
                     sampleButtonTexture = soundsButtonTexture3;
@@ -1028,7 +1028,7 @@ public class PauseMenuScript2 : MonoBehaviour
                 localClick.y = Screen.height - Input.mousePosition.y;
                 set_circle(59, 51, 59, 672, 67);
                 radius2 = Mathf.Sqrt(Mathf.Pow(localClick.x - circle_center.x, 2) + Mathf.Pow(localClick.y - circle_center.y, 2));
-                if (!(radius2 >= radius))
+                if (radius2 < radius)
                 {
                     player.audio.PlayOneShot(buttonClickSound);
                     sampleButtonTexture = soundsButtonTexture;

@@ -1931,7 +1931,7 @@ public class ResultScript : UnityEngine.MonoBehaviour
                 // Bars grow 2 percent per frame and are clamped to their target. The equality test
                 // then ends the step even for odd targets, for example 37.
                 current_percentage1 += 2;
-                if(!(current_percentage1 <= final_percentage1))
+                if(current_percentage1 > final_percentage1)
                 {
                     current_percentage1 = final_percentage1;
                 }
@@ -2007,7 +2007,7 @@ public class ResultScript : UnityEngine.MonoBehaviour
             if(start_animation2)
             {
                 current_percentage2 += 2;
-                if(!(current_percentage2 <= final_percentage2))
+                if(current_percentage2 > final_percentage2)
                 {
                     current_percentage2 = final_percentage2;
                 }
@@ -2063,7 +2063,7 @@ public class ResultScript : UnityEngine.MonoBehaviour
             if(start_animation3)
             {
                 current_percentage3 += 2;
-                if(!(current_percentage3 <= final_percentage3))
+                if(current_percentage3 > final_percentage3)
                 {
                     current_percentage3 = final_percentage3;
                 }

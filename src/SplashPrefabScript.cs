@@ -36,7 +36,7 @@ public class SplashPrefabScript : MonoBehaviour
 
         // Destroys once more than two seconds have passed since Start; at exactly two seconds it
         // stays.
-        if (!(Time.time - startTime <= 2))
+        if (Time.time - startTime > 2)
 
             Destroy(gameObject);
 

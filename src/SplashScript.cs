@@ -33,7 +33,7 @@ public class SplashScript : MonoBehaviour
     {
 
         // Checked every frame: Level1 loads once the game has run more than four seconds.
-        if (!(Time.time <= 4))
+        if (Time.time > 4)
 
             Application.LoadLevel("Level1");
 

@@ -1364,7 +1364,7 @@ public class ThrowFoodScript : MonoBehaviour
 
 	public virtual void FoodThrow()
 	{
-		if (!(PlayerScript.sceneTime <= nextTime_2))
+		if (PlayerScript.sceneTime > nextTime_2)
 		{
 			if (shouldThrow)
 			{
@@ -1566,10 +1566,10 @@ public class ThrowFoodScript : MonoBehaviour
 				challengeUIdropper();
 			}
 			// A positive gemTuteTime shows the potion hint for 3 s, then clears it.
-			if (!(gemTuteTime <= 0) && !tutorial)
+			if (gemTuteTime > 0 && !tutorial)
 			{
 				GUI.Label(new Rect(0 * ratiox, 200 * ratiox, 1000 * ratiox, 500 * ratiox), " Eat all food in\n Mojo Food to Gain\n a Potion", tutorialStyle);
-				if (!(Time.time - gemTuteTime <= 3))
+				if (Time.time - gemTuteTime > 3)
 				{
 					gemTuteTime = 0;
 				}
@@ -1927,15 +1927,15 @@ public class ThrowFoodScript : MonoBehaviour
 		PlayerScript.background.audio.PlayOneShot(potionSound);
 		GUIText pointText = null;
 		Vector3 vector = new Vector3(pointPos.x, pointPos.y, 0);
-		if (!(vector.y <= 0.5f) && !(vector.x <= 0.5f))
+		if (vector.y > 0.5f && vector.x > 0.5f)
 		{
 			vector = new Vector3(vector.x - 0.1f, vector.y - 0.2f, 0);
 		}
-		else if (!(vector.y >= 0.5f) && !(vector.x <= 0.5f))
+		else if (vector.y < 0.5f && vector.x > 0.5f)
 		{
 			vector = new Vector3(vector.x - 0.1f, vector.y + 0.2f, 0);
 		}
-		else if (!(vector.y >= 0.5f) && !(vector.x >= 0.5f))
+		else if (vector.y < 0.5f && vector.x < 0.5f)
 		{
 			vector = new Vector3(vector.x + 0.1f, vector.y + 0.2f, 0);
 		}
