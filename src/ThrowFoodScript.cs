@@ -375,8 +375,6 @@ public class ThrowFoodScript : MonoBehaviour
 	public IEnumerator Throw()
 	{
 		nextTime_2 = PlayerScript.sceneTime + 900;
-		int i = default(int);
-		Action toDo = default(Action);
 		// Two segments after special food was thrown, special modes end and the background and
 		// lights are restored. If the shield chance is still open, a potion is awarded here.
 		if (segmentNumber - specialSegment == 2)
@@ -417,11 +415,11 @@ public class ThrowFoodScript : MonoBehaviour
 			yield return new WaitForSeconds(2f);
 			spl_eaten = false;
 		}
-		i = 0;
+		int i = 0;
 		while (i < this.segment.length)
 		{
 			
-			toDo = (Action)segment[i];
+			Action toDo = (Action)segment[i];
 			if (toDo == Action.single_food)
 			{
 				ThrowSingleFood();
@@ -1175,7 +1173,7 @@ public class ThrowFoodScript : MonoBehaviour
 		Rigidbody rigidbody = null;
 		int side = UnityEngine.Random.Range(0, 2);
 		float posY = UnityEngine.Random.Range(0.9f * height / 2, height / 2);
-		Vector3 position = default(Vector3);
+		Vector3 position;
 		if (side == 0)
 		{
 			position = new Vector3(width / 2 + 0.5f, posY, 0);
@@ -1257,7 +1255,7 @@ public class ThrowFoodScript : MonoBehaviour
 		else if (UnityBuiltins.parseInt(PlayerScript.sceneTime % 30) % x == 0 && UnityBuiltins.parseInt(PlayerScript.sceneTime % 30) != 0 && isCoinDrop)
 		{
 			isCoinDrop = false;
-			int coinCount = default(int);
+			int coinCount;
 			// Under 60 s of play it drops 10 coins, under 150 s it drops 20, and after that it
 			// drops 30.
 			if (UnityBuiltins.parseInt(PlayerScript.sceneTime / 30) < 2)
@@ -1642,7 +1640,7 @@ public class ThrowFoodScript : MonoBehaviour
 	public virtual float PoisonProbability()
 	{
 		float probability = 0;
-		float ratio = default(float);
+		float ratio;
 		if (PlayerScript.sceneTime <= 120)
 		{
 			// The +1 keeps the log defined at sceneTime 0. At t = 0, ln 1 = 0, so the ratio is
@@ -1830,7 +1828,7 @@ public class ThrowFoodScript : MonoBehaviour
 
 	public virtual void ThrowDoublePoison()
 	{
-		int index = default(int);
+		int index;
 		// This consumes the entry pushed alongside this action in DecideNextSegment.
 		pprob = RuntimeServices.UnboxSingle(PosionProblist.Shift());
 		int roll = (int)UnityEngine.Random.Range(1, pprob);
