@@ -633,17 +633,17 @@ public virtual  void MovePlayerNew(){
 		upLimitation = Camera.main.ViewportToWorldPoint(new Vector3(0,0,dist)).y;
 		downLimitation = Camera.main.ViewportToWorldPoint(new Vector3(0,1,dist)).y;
 		
-		float clampVal_ = Mathf.Clamp(transform.position.x, leftLimitation, rightLimitation);
-		Vector3 anVec_ = transform.position;
+		float clampedX = Mathf.Clamp(transform.position.x, leftLimitation, rightLimitation);
+		Vector3 positionX = transform.position;
 		
-		anVec_.x = clampVal_;
-		transform.position = anVec_;
+		positionX.x = clampedX;
+		transform.position = positionX;
 		
-		float clampVal_2 = Mathf.Clamp(transform.position.y, upLimitation, downLimitation);
-		Vector3 anVec_2 = transform.position;
+		float clampedY = Mathf.Clamp(transform.position.y, upLimitation, downLimitation);
+		Vector3 positionY = transform.position;
 		
-		anVec_2.y = clampVal_2;
-		transform.position = anVec_2;
+		positionY.y = clampedY;
+		transform.position = positionY;
 }
 
 public virtual  void playerSlider(){
@@ -934,15 +934,8 @@ public virtual  void Points(Vector3 pointPos){
 	background.audio.PlayOneShot(comboSound);
 	
 	//Instantiate the pre fab
-	GUIText clone = null;
 	Vector3 position = new Vector3(pointPos.x, pointPos.y, 0);
     
-	float height_ = ThrowFoodScript.height;
-					
-	float width_ = ThrowFoodScript.width;
-	
-		 position = new Vector3(position.x, position.y, 0);
-		    
 	  	// pointPos is in viewport coordinates; the popup is pushed 0.1 across and 0.2 up or down
 	  	// toward the centre: (0.8, 0.9) becomes (0.7, 0.7). A point exactly on 0.5 falls to the
 	  	// last branch.
@@ -955,7 +948,7 @@ public virtual  void Points(Vector3 pointPos){
 		else 
 			position = new Vector3(position.x + 0.1f, position.y - 0.2f, 0);
 		    
-		clone = (GUIText)Instantiate(pointPrefab, new Vector3(position.x,position.y,0), Quaternion.identity);
+		GUIText clone = (GUIText)Instantiate(pointPrefab, new Vector3(position.x,position.y,0), Quaternion.identity);
 }
 
 public virtual  void ComboFunction(){   	  	
@@ -966,7 +959,7 @@ public virtual  void ComboFunction(){
 	if(comboRemTime <= 0)
 	{
 		// achievement related
-		int tempCVolley_ = comboVolley;
+		int volleySize = comboVolley;
 			    		
 		// Only volleys of 3 or more catches score; smaller ones are dropped when the window
 		// closes.
@@ -983,9 +976,9 @@ public virtual  void ComboFunction(){
 			}
 				
 			// score for combo
-			playerScore += (tempCVolley_)*comboLevel*Multiplier;
+			playerScore += (volleySize)*comboLevel*Multiplier;
 			
-			deltaScore = (tempCVolley_)*comboLevel*Multiplier;
+			deltaScore = (volleySize)*comboLevel*Multiplier;
 			
 			showDeltaScore = true;
 					
@@ -994,9 +987,9 @@ public virtual  void ComboFunction(){
 			PointsScript.pointTime = Time.time;
 				
 			// The popup text leaves out Multiplier, so that example shows "+8".
-			PointsScript.popMsg = tempCVolley_ + " Food\nCombo\n+" + tempCVolley_*comboLevel;
+			PointsScript.popMsg = volleySize + " Food\nCombo\n+" + volleySize*comboLevel;
 			
-			Vector3 pointPos_ = Camera.main.WorldToViewportPoint(player.transform.position);
+			Vector3 pointPos = Camera.main.WorldToViewportPoint(player.transform.position);
 			        	
 			// achievement
 			achievementNoCombo++;
@@ -1010,7 +1003,7 @@ public virtual  void ComboFunction(){
 			
 			comboTaken = true;
 					
-			Points(pointPos_); // updating points
+			Points(pointPos); // updating points
 					
 		}
 		
