@@ -394,7 +394,7 @@ public class PlayRules
 		Assert.Equal(coins + 1, PlayerScript.coins);
 	}
 
-	/// <summary>Puts the hamster where the task wants it, each frame, until the state moves on.</summary>
+	/// <summary>Puts the hamster where the tutorial step wants it, each frame, until the state moves on.</summary>
 	static void Until(int state, System.Func<Vector3?> place, int frames = 2000)
 	{
 		for (int i = 0; i < frames && ThrowFoodScript.tutorialState < state && ThrowFoodScript.tutorial; i++)
