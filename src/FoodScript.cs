@@ -177,17 +177,13 @@ public class FoodScript : MonoBehaviour {
             if(critical)
             {
                 PointsScript.pointTime = Time.time;
-                PointsScript.popMsg = "Critical!\n+" + (10*(food.foodType == Action.twoX ? 2 : food.foodType == Action.threeX ? 3 : 1)*PlayerScript.Multiplier);
+                int criticalPoints = (food.foodType == Action.twoX ? 20 : food.foodType == Action.threeX ? 30 : 10)*PlayerScript.Multiplier;
+                PointsScript.popMsg = "Critical!\n+" + criticalPoints;
                 Vector3 pointPosy = Camera.main.WorldToViewportPoint(player.transform.position);
                 Points(pointPosy);
                 PlayerScript.bonusCriticalFood++;
 
-                if(food.foodType == Action.twoX)
-                    PlayerScript.playerScore+= 20*PlayerScript.Multiplier;
-                else if(food.foodType == Action.threeX)
-                    PlayerScript.playerScore+= 30*PlayerScript.Multiplier;
-                else
-                    PlayerScript.playerScore += 10*PlayerScript.Multiplier;
+                PlayerScript.playerScore += criticalPoints;
             }
             else if(PlayerScript.darkMode||PlayerScript.weedMode||PlayerScript.slowMode)
             {	
